@@ -957,15 +957,15 @@ namespace Framework.Library
 
         public Logger(string loggerName)
         {
+            log4net.Config.XmlConfigurator.Configure();
             logger = log4net.LogManager.GetLogger(loggerName);
-            // The enabled flags are captured before XmlConfigurator.Configure runs, so they
-            // reflect the configuration at that moment.
+            // The enabled flags are captured after XmlConfigurator.Configure runs, so they
+            // reflect the program's configuration.
             isDebugEnabled = logger.IsDebugEnabled;
             isInfoEnabled = logger.IsInfoEnabled;
             isWarningEnabled = logger.IsWarnEnabled;
             isErrorEnabled = logger.IsErrorEnabled;
             isFatalEnabled = logger.IsFatalEnabled;
-            log4net.Config.XmlConfigurator.Configure();
         }
 
         public void DoLogging(DebugLevel dbgLevel, string dbgMsg)
