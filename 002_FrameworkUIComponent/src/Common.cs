@@ -23,6 +23,17 @@ namespace Framework.UIComponent
             COUNT
         };
 
+        /// <summary>
+        /// Index of each state's icon in Button.ButtonIcon.
+        /// </summary>
+        public enum IconStateEnum
+        {
+            NORMAL = 0,
+            HOVER,
+            PRESSED,
+            DISABLE
+        };
+
         static private SkinEnum model = SkinEnum.None;
 
         /// <summary>

@@ -172,7 +172,7 @@ namespace Framework.UIComponent
 			Color _hoveredItemBGColor = Color.Empty;
 
 			// establish the reference to the item
-			Label placeHolderLabel = new System.Windows.Forms.Label();
+			System.Windows.Forms.Label placeHolderLabel = new System.Windows.Forms.Label();
 			ToolStripControlHost placeHolder = null;
 
 			ContextMenuStrip contextMenuStrip = null;

@@ -166,11 +166,6 @@ namespace Framework.UIComponent
     /// <summary>
     /// 
     /// </summary>
-    public delegate void SelectedIndexChangedEventHandler(object sender, IndexChangedEventArgs args);
-
-    /// <summary>
-    /// 
-    /// </summary>
     public sealed class ListBoxExCollection : ArrayList
     {
         #region 变量

@@ -437,6 +437,10 @@ namespace Framework.UIComponent
         /// This is the index into page[] of the page whose tabs are shown.
         /// </summary>
         private int pageIndex = -1;
+        /// <summary>
+        /// page[i] is the number of tabs on strip page i; updateTab builds it.
+        /// </summary>
+        private int[] page = null;
         private Rectangle currentPage = new Rectangle(0, 0, 0, 0);
         /// <summary>
         /// This is the horizontal space kept free at the right of the strip for the page counter

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace Framework.UIComponent {
     [ToolboxBitmap(typeof(Label))]
-    public partial class TransparentLabel : Label, ITransparentUIComponent {
+    public partial class TransparentLabel : System.Windows.Forms.Label, ITransparentUIComponent {
 
         #region Constants
         // 이미지 배열 시작 Position Enum

@@ -1,0 +1,44 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Framework.UIComponent
+{
+    /// <summary>
+    /// A page of a MainTab or TabControl, added with tab.Controls.Add(page).
+    /// </summary>
+    public class TabPage : Panel
+    {
+        private string tabName = "";
+
+        /// <summary>
+        /// The text on the page's tab.
+        /// </summary>
+        public string TabName
+        {
+            get { return tabName; }
+            set { tabName = value ?? ""; }
+        }
+
+        /// <summary>
+        /// The icon on the page's tab; null draws none.
+        /// </summary>
+        public Image TabImage { get; set; }
+
+        /// <summary>
+        /// Whether the tab can be selected; separate from Enabled, which the tab control sets.
+        /// </summary>
+        public bool isTabEnabled = true;
+
+        /// <summary>
+        /// Moves the focus to the page's first child in the tab order.
+        /// </summary>
+        public void SetFocus()
+        {
+            Control first = GetNextControl(null, true);
+            if (first != null)
+            {
+                first.Focus();
+            }
+        }
+    }
+}
