@@ -37,6 +37,20 @@ namespace Framework.Tests
         }
 
         /// <summary>
+        /// The colour on screen at (x, y) of the control's whole window, its border included.
+        /// </summary>
+        public static Color ScreenPixel(Control control, int x, int y)
+        {
+            Point origin = control.Parent.PointToScreen(control.Location);
+            using (Bitmap bmp = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.CopyFromScreen(origin.X + x, origin.Y + y, 0, 0, new Size(1, 1));
+                return bmp.GetPixel(0, 0);
+            }
+        }
+
+        /// <summary>
         /// Repaints the control on screen and returns what it drew.
         /// </summary>
         public static Bitmap Paint(Control control)
