@@ -467,7 +467,7 @@ namespace Framework.UIComponent
 
             itemsCollection = new ComboBoxItemCollection(this);
             arrowBtnMargin = 6;
-            currentState = Common.ControlStateEnum.NORMAL;
+            ComboBoxCurrentState = Common.ControlStateEnum.NORMAL;
             posOffset = new Point(0, 0);
             // The height given here is replaced by imageHight in OnSizeChanged, so only the width
             // of 122 takes effect.
