@@ -238,9 +238,9 @@ namespace Framework.UIComponent
                 // set button text
                 try
                 {
-                    // If the lookup throws, the button falls back to the plain enum name, such as
-                    // "OK".
-                    this.m_btn1.Text = DialogMessageBoxRes.ResourceManager.GetString( string.Format("{0}_{1}",DialogResult.OK.ToString(),culture));
+                    // If the lookup throws or has no text for the culture, the button falls back to
+                    // the plain enum name, such as "OK".
+                    this.m_btn1.Text = DialogMessageBoxRes.ResourceManager.GetString( string.Format("{0}_{1}",DialogResult.OK.ToString(),culture)) ?? DialogResult.OK.ToString();
                 }
                 catch
                 {
@@ -270,8 +270,8 @@ namespace Framework.UIComponent
                 // set button text
                 try
                 {
-                    m_btn1.Text = DialogMessageBoxRes.ResourceManager.GetString(string.Format("{0}_{1}", DialogResult.OK.ToString(), culture));
-                    m_btn2.Text = DialogMessageBoxRes.ResourceManager.GetString(string.Format("{0}_{1}", DialogResult.Cancel.ToString(), culture));
+                    m_btn1.Text = DialogMessageBoxRes.ResourceManager.GetString(string.Format("{0}_{1}", DialogResult.OK.ToString(), culture)) ?? DialogResult.OK.ToString();
+                    m_btn2.Text = DialogMessageBoxRes.ResourceManager.GetString(string.Format("{0}_{1}", DialogResult.Cancel.ToString(), culture)) ?? DialogResult.Cancel.ToString();
                 }
                 catch
                 {
@@ -298,8 +298,8 @@ namespace Framework.UIComponent
                 // set button text
                 try
                 {
-                    m_btn1.Text = DialogMessageBoxRes.ResourceManager.GetString(string.Format("{0}_{1}", DialogResult.Yes.ToString(), culture));
-                    m_btn2.Text = DialogMessageBoxRes.ResourceManager.GetString(string.Format("{0}_{1}", DialogResult.No.ToString(), culture));
+                    m_btn1.Text = DialogMessageBoxRes.ResourceManager.GetString(string.Format("{0}_{1}", DialogResult.Yes.ToString(), culture)) ?? DialogResult.Yes.ToString();
+                    m_btn2.Text = DialogMessageBoxRes.ResourceManager.GetString(string.Format("{0}_{1}", DialogResult.No.ToString(), culture)) ?? DialogResult.No.ToString();
                 }
                 catch
                 {
@@ -318,25 +318,25 @@ namespace Framework.UIComponent
                 AcceptButton = m_btn1;
 
                 // set cancel button
-                CancelButton = m_btn2;
+                CancelButton = m_btn3;
 
                 // set button result
                 m_btn1.DialogResult = DialogResult.Yes;
                 m_btn2.DialogResult = DialogResult.No;
-                m_btn3.DialogResult = DialogResult.Retry;
+                m_btn3.DialogResult = DialogResult.Cancel;
 
                 // set button text
                 try
                 {
-                    m_btn1.Text = DialogMessageBoxRes.ResourceManager.GetString(string.Format("{0}_{1}", DialogResult.Yes.ToString(), culture));
-                    m_btn2.Text = DialogMessageBoxRes.ResourceManager.GetString(string.Format("{0}_{1}", DialogResult.No.ToString(), culture));
-                    m_btn3.Text = DialogMessageBoxRes.ResourceManager.GetString(string.Format("{0}_{1}", DialogResult.Retry.ToString(), culture));
+                    m_btn1.Text = DialogMessageBoxRes.ResourceManager.GetString(string.Format("{0}_{1}", DialogResult.Yes.ToString(), culture)) ?? DialogResult.Yes.ToString();
+                    m_btn2.Text = DialogMessageBoxRes.ResourceManager.GetString(string.Format("{0}_{1}", DialogResult.No.ToString(), culture)) ?? DialogResult.No.ToString();
+                    m_btn3.Text = DialogMessageBoxRes.ResourceManager.GetString(string.Format("{0}_{1}", DialogResult.Cancel.ToString(), culture)) ?? DialogResult.Cancel.ToString();
                 }
                 catch
                 {
                     m_btn1.Text = DialogResult.Yes.ToString();
                     m_btn2.Text = DialogResult.No.ToString();
-                    m_btn3.Text = DialogResult.Retry.ToString();
+                    m_btn3.Text = DialogResult.Cancel.ToString();
                 }
             }
             else if (m_buttons == MessageBoxButtons.RetryCancel)
@@ -358,8 +358,8 @@ namespace Framework.UIComponent
                 // set button text
                 try
                 {
-                    m_btn1.Text = DialogMessageBoxRes.ResourceManager.GetString(string.Format("{0}_{1}", DialogResult.Cancel.ToString(), culture));
-                    m_btn2.Text = DialogMessageBoxRes.ResourceManager.GetString(string.Format("{0}_{1}", DialogResult.Retry.ToString(), culture));
+                    m_btn1.Text = DialogMessageBoxRes.ResourceManager.GetString(string.Format("{0}_{1}", DialogResult.Cancel.ToString(), culture)) ?? DialogResult.Cancel.ToString();
+                    m_btn2.Text = DialogMessageBoxRes.ResourceManager.GetString(string.Format("{0}_{1}", DialogResult.Retry.ToString(), culture)) ?? DialogResult.Retry.ToString();
                 }
                 catch
                 {
