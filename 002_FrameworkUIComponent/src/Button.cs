@@ -474,6 +474,7 @@ namespace Framework.UIComponent
             bottomRight = null;
             calcRegion();
             this.Invalidate();
+            base.OnSizeChanged(e);
         }
 
         /// <summary>
@@ -751,7 +752,7 @@ namespace Framework.UIComponent
                 Color textColor = (Enabled == true) ? this.ForeColor : disabledTextColor;
                 if (this.UseCompatibleTextRendering == false)
                 {
-                    TextRenderer.DrawText(e.Graphics, Text, Font, rectText, textColor, flags);
+                    TextRenderer.DrawText(e.Graphics, Text, Font, textRect, textColor, flags);
                 }
                 else
                 {

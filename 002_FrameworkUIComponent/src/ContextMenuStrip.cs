@@ -531,8 +531,8 @@ namespace Framework.UIComponent
 				{
 					// A black line over a white line one pixel lower gives an etched separator,
 					// running from x 6 to 15 pixels short of the strip's width.
-					e.Graphics.DrawLine(new Pen(Color.Black), 6, e.Item.Height / 2, this.toolStrip.Width - 15, e.Item.Height / 2);
-					e.Graphics.DrawLine(new Pen(Color.White), 6, e.Item.Height / 2 + 1, this.toolStrip.Width - 15, e.Item.Height / 2 + 1);
+					e.Graphics.DrawLine(new Pen(Color.Black), 6, e.Item.Height / 2, e.ToolStrip.Width - 15, e.Item.Height / 2);
+					e.Graphics.DrawLine(new Pen(Color.White), 6, e.Item.Height / 2 + 1, e.ToolStrip.Width - 15, e.Item.Height / 2 + 1);
 				}
 				catch (ExternalException)
 				{

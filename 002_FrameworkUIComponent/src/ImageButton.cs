@@ -223,6 +223,9 @@ namespace Framework.UIComponent
             : base(true)
 		{
 			InitializeComponent();
+			// The button sizes itself to its image and text (ReSize); the face's auto width
+			// would fight it on every size change.
+			AutoResizeWithText = false;
 
 			//设置字体
 			this.Font = new Font("Segoe UI",12F, FontStyle.Bold, GraphicsUnit.Pixel);

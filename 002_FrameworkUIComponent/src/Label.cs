@@ -161,7 +161,7 @@ namespace Framework.UIComponent
                 if (value == null)
                 {
                     thirdImage = null;
-                    imageCount--;
+                    ImageCount -= 1;
                 }
                 else
                 {

@@ -329,9 +329,8 @@ namespace Framework.UIComponent
                     return -1;
                 }
             }
-            // The list stores the value as passed, while the wrapping label is what appears on the
-            // parent.
-            result = base.Add(value);
+            // The list stores the wrapping label, which is what appears on the parent.
+            result = base.Add(labelItem);
             InitLabelItem(labelItem, result);
             labelItem.Invalidate();
             return result;
@@ -368,7 +367,7 @@ namespace Framework.UIComponent
             // The label's Tag and position are taken from the insert index before the entry goes
             // into the list.
             InitLabelItem(labelItem, index);
-            base.Insert(index, value);
+            base.Insert(index, labelItem);
             labelItem.Invalidate();
         }
 

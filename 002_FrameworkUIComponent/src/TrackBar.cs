@@ -256,7 +256,7 @@ namespace Framework.UIComponent {
 					map.TranslateTransform(LineRect.X, LineRect.Y);
 
 					g.FillRectangle(map, LineRect);
-					for(int i = 0; i < Maximum + 1; i++) {
+					for(int i = 0; i < Maximum - Minimum + 1; i++) {
 						g.DrawImage(trackBarLine, (int)(5 + lineWidth * i), 22);
 					}
 
@@ -277,7 +277,7 @@ namespace Framework.UIComponent {
 					map.TranslateTransform(LineRect.X, LineRect.Y);
 
 					g.FillRectangle(map, LineRect);
-					for(int i = 0; i < Maximum + 1; i++) {
+					for(int i = 0; i < Maximum - Minimum + 1; i++) {
 						g.DrawImage(trackBarLine_D, (int)(5 + lineWidth * i), 22);
 					}
 

@@ -37,6 +37,36 @@ namespace Framework.Tests
         }
 
         /// <summary>
+        /// Calls a protected handler of the control, as its window would (OnMouseEnter, OnClick...).
+        /// </summary>
+        public static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public,
+                null, Array.ConvertAll(args, a => a.GetType()), null).Invoke(target, args);
+        }
+
+        public static Bitmap Solid(int width, int height, Color color)
+        {
+            Bitmap bmp = new Bitmap(width, height);
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(color);
+            }
+            return bmp;
+        }
+
+        /// <summary>
+        /// Whether any pixel of the bitmap has the colour.
+        /// </summary>
+        public static bool Has(Bitmap bmp, Color color)
+        {
+            for (int x = 0; x < bmp.Width; x++)
+                for (int y = 0; y < bmp.Height; y++)
+                    if (bmp.GetPixel(x, y).ToArgb() == color.ToArgb()) return true;
+            return false;
+        }
+
+        /// <summary>
         /// The colour on screen at (x, y) of the control's whole window, its border included.
         /// </summary>
         public static Color ScreenPixel(Control control, int x, int y)
@@ -57,7 +87,7 @@ namespace Framework.Tests
         {
             control.Refresh();
             Pump();
-            Bitmap bmp = new Bitmap(control.Width, control.Height);
+            Bitmap bmp = new Bitmap(Math.Max(1, control.Width), Math.Max(1, control.Height));
             control.DrawToBitmap(bmp, new Rectangle(0, 0, control.Width, control.Height));
             return bmp;
         }

@@ -1,0 +1,124 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Framework.UIComponent;
+using Xunit;
+using Button = Framework.UIComponent.Button;
+
+namespace Framework.Tests
+{
+    public class ButtonTests
+    {
+        private static readonly MouseEventArgs LeftDown = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+
+        [Fact]
+        public void ClickAndAutoWidthForALongText()
+        {
+            Button button = new Button { Text = "OK" };
+            int clicks = 0;
+            button.Click += (s, e) => clicks++;
+            using (Ui.Show(button))
+            {
+                int standard = button.Width;
+                button.PerformClick();
+                Assert.Equal(1, clicks);
+
+                button.AutoResizeWithText = true;
+                button.Text = "A much longer caption than the standard width holds";
+                button.AutoResizeWithText = true;
+                Assert.True(button.Width > standard);
+                Assert.True(TextRenderer.MeasureText(button.Text, button.Font).Width < button.Width);
+            }
+        }
+
+        [Fact]
+        public void TheIconFollowsTheState()
+        {
+            Button button = new Button { AutoResizeWithText = false, Text = "Go", Size = new Size(160, 26) };
+            Color[] colors = { Color.Red, Color.Lime, Color.Blue, Color.Magenta };
+            button.ButtonIcon = Array.ConvertAll(colors, c => Ui.Solid(16, 16, c));
+            using (Ui.Show(button))
+            {
+                using (Bitmap face = Ui.Paint(button)) Assert.True(Ui.Has(face, Color.Red));
+                Ui.Call(button, "OnMouseEnter", EventArgs.Empty);
+                using (Bitmap face = Ui.Paint(button)) Assert.True(Ui.Has(face, Color.Lime) && !Ui.Has(face, Color.Red));
+                Ui.Call(button, "OnMouseDown", LeftDown);
+                using (Bitmap face = Ui.Paint(button)) Assert.True(Ui.Has(face, Color.Blue));
+            }
+        }
+
+        [Fact]
+        public void AResizedButtonRaisesSizeChangedAndItsFaceFollows()
+        {
+            Button button = new Button { AutoResizeWithText = false, Size = new Size(100, 26) };
+            int sizeChanged = 0;
+            button.SizeChanged += (s, e) => sizeChanged++;
+            using (Ui.Show(button))
+            {
+                Color background;
+                using (Bitmap face = Ui.Paint(button)) background = face.GetPixel(0, 0);
+                button.Width = 200;
+                Assert.True(sizeChanged > 0);
+                using (Bitmap face = Ui.Paint(button))
+                {
+                    Assert.NotEqual(background.ToArgb(), face.GetPixel(195, 12).ToArgb());
+                }
+            }
+        }
+
+        [Fact]
+        public void TheTextStaysLeftOfTheIcon()
+        {
+            Button button = new Button { AutoResizeWithText = false, Text = "Go", Size = new Size(160, 26) };
+            button.ButtonIcon = new[] { Ui.Solid(16, 16, Color.Red) };
+            button.ForeColor = Color.Black;
+            using (Ui.Show(button))
+            using (Bitmap face = Ui.Paint(button))
+            {
+                Color faceColor = face.GetPixel(30, 12);
+                int iconLeft = int.MaxValue, textRight = -1;
+                for (int x = 10; x < 150; x++)
+                    for (int y = 4; y < 20; y++)
+                    {
+                        Color c = face.GetPixel(x, y);
+                        if (c.ToArgb() == Color.Red.ToArgb()) iconLeft = Math.Min(iconLeft, x);
+                        else if (c.ToArgb() != faceColor.ToArgb()) textRight = Math.Max(textRight, x);
+                    }
+                Assert.True(textRight >= 0 && iconLeft < int.MaxValue);
+                Assert.True(textRight < iconLeft, "text ends at " + textRight + ", icon starts at " + iconLeft);
+            }
+        }
+
+        [Fact]
+        public void ImageButtonTakesItsStateImagesAndSize()
+        {
+            ImageButton button = new ImageButton
+            {
+                NormalImage = Ui.Solid(40, 30, Color.Red),
+                HoverImage = Ui.Solid(40, 30, Color.Lime),
+                PressedImage = Ui.Solid(40, 30, Color.Blue),
+            };
+            int clicks = 0;
+            button.Click += (s, e) => clicks++;
+            using (Ui.Show(button))
+            {
+                Assert.Equal(new Size(40, 30), button.Size);
+                using (Bitmap face = Ui.Paint(button)) Assert.Equal(Color.Red.ToArgb(), face.GetPixel(20, 15).ToArgb());
+                Ui.Call(button, "OnMouseEnter", EventArgs.Empty);
+                using (Bitmap face = Ui.Paint(button)) Assert.Equal(Color.Lime.ToArgb(), face.GetPixel(20, 15).ToArgb());
+                Ui.Call(button, "OnMouseDown", LeftDown);
+                using (Bitmap face = Ui.Paint(button)) Assert.Equal(Color.Blue.ToArgb(), face.GetPixel(20, 15).ToArgb());
+
+                button.Text = "Caption";
+                Assert.Equal(40, button.Width);
+                button.TextVisible = true;
+                Assert.True(button.Width > 40);
+                button.TextVisible = false;
+                Assert.Equal(40, button.Width);
+
+                button.PerformClick();
+                Assert.Equal(1, clicks);
+            }
+        }
+    }
+}
