@@ -498,7 +498,7 @@ namespace Framework.UIComponent {
                 // Some hosts raise a paint with no usable graphics device, and FillRectangle then
                 // throws ExternalException. Swallowing it lets the rest of the paint run.
                 try	{
-                    pe.Graphics.FillRectangle(brush, pe.ClipRectangle);
+                    if (brush != null) pe.Graphics.FillRectangle(brush, pe.ClipRectangle);
                 } catch (System.Runtime.InteropServices.ExternalException) {
                     // Ignore it As there are problems with the WebBrowserControl as it fires OnPaint event without any graphics device
                 }
