@@ -69,23 +69,30 @@ namespace Framework.Tests
         [Fact]
         public void TheTextStaysLeftOfTheIcon()
         {
+            // A see-through icon with a red right edge, so text drawn under it stays visible.
+            Bitmap icon = new Bitmap(16, 16);
+            for (int y = 0; y < 16; y++) icon.SetPixel(15, y, Color.Red);
             Button button = new Button { AutoResizeWithText = false, Text = "Go", Size = new Size(160, 26) };
-            button.ButtonIcon = new[] { Ui.Solid(16, 16, Color.Red) };
+            button.ButtonIcon = new[] { icon };
             button.ForeColor = Color.Black;
+            // GDI text, as a program that calls SetCompatibleTextRenderingDefault(false) draws it.
+            button.UseCompatibleTextRendering = false;
             using (Ui.Show(button))
             using (Bitmap face = Ui.Paint(button))
             {
                 Color faceColor = face.GetPixel(30, 12);
-                int iconLeft = int.MaxValue, textRight = -1;
+                int iconRight = -1, textRight = -1;
                 for (int x = 10; x < 150; x++)
                     for (int y = 4; y < 20; y++)
                     {
                         Color c = face.GetPixel(x, y);
-                        if (c.ToArgb() == Color.Red.ToArgb()) iconLeft = Math.Min(iconLeft, x);
+                        if (c.ToArgb() == Color.Red.ToArgb()) iconRight = x;
                         else if (c.ToArgb() != faceColor.ToArgb()) textRight = Math.Max(textRight, x);
                     }
-                Assert.True(textRight >= 0 && iconLeft < int.MaxValue);
-                Assert.True(textRight < iconLeft, "text ends at " + textRight + ", icon starts at " + iconLeft);
+                Assert.True(textRight >= 0 && iconRight >= 0);
+                // The text sits in its own room just left of the icon, not centred over the face.
+                int gap = iconRight - 15 - textRight;
+                Assert.True(gap > 0 && gap <= 10, "text ends at " + textRight + ", icon starts at " + (iconRight - 15));
             }
         }
 

@@ -63,7 +63,7 @@ namespace Framework.Tests
                 Ui.Call(menu, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, inside.X, inside.Y, 0));
                 Ui.Pump();
                 Assert.Same(open, clicked);
-                menu.Close();
+                menu.Dispose();
             }
         }
 
@@ -140,8 +140,11 @@ namespace Framework.Tests
                 list.Items.Remove(first);
                 Assert.DoesNotContain(first, form.Controls.Cast<Control>());
                 Assert.Equal(-1, list.SelectedIndex);
+                TransparentLabel third = (TransparentLabel)list.Items[1];
                 list.Items.RemoveAt(1);
                 Assert.Equal(new[] { "Second" }, form.Controls.OfType<TransparentLabel>().Select(l => l.Text));
+                first.Dispose();
+                third.Dispose();
             }
         }
     }

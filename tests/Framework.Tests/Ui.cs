@@ -17,6 +17,10 @@ namespace Framework.Tests
 
         public static Form Show(params Control[] controls)
         {
+            // Controls an earlier test left undisposed are finalized now, while the display is
+            // still open, not when the test domain unloads.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             Form form = new Form();
             form.StartPosition = FormStartPosition.Manual;
             form.Location = new Point(0, 0);
