@@ -74,20 +74,19 @@ namespace Framework.Tests
             for (int y = 0; y < 16; y++) icon.SetPixel(15, y, Color.Red);
             Button button = new Button { AutoResizeWithText = false, Text = "Go", Size = new Size(160, 26) };
             button.ButtonIcon = new[] { icon };
-            button.ForeColor = Color.Black;
+            button.ForeColor = Color.White;
             // GDI text, as a program that calls SetCompatibleTextRenderingDefault(false) draws it.
             button.UseCompatibleTextRendering = false;
             using (Ui.Show(button))
             using (Bitmap face = Ui.Paint(button))
             {
-                Color faceColor = face.GetPixel(30, 12);
                 int iconRight = -1, textRight = -1;
                 for (int x = 10; x < 150; x++)
                     for (int y = 4; y < 20; y++)
                     {
                         Color c = face.GetPixel(x, y);
                         if (c.ToArgb() == Color.Red.ToArgb()) iconRight = x;
-                        else if (c.ToArgb() != faceColor.ToArgb()) textRight = Math.Max(textRight, x);
+                        else if (c.R > 200 && c.G > 200 && c.B > 200) textRight = Math.Max(textRight, x);
                     }
                 Assert.True(textRight >= 0 && iconRight >= 0);
                 // The text sits in its own room just left of the icon, not centred over the face.

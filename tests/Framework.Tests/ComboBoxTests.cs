@@ -38,7 +38,7 @@ namespace Framework.Tests
                 // The face is painted before any hover.
                 using (Bitmap face = Ui.Paint(combo))
                 {
-                    Assert.NotEqual(face.GetPixel(1, 12).ToArgb(), face.GetPixel(60, 12).ToArgb());
+                    Assert.NotEqual(combo.BackColor.ToArgb(), face.GetPixel(60, 12).ToArgb());
                 }
 
                 Form list = OpenList(combo);
