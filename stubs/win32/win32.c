@@ -39,13 +39,15 @@ static int on_x_error(Display *d, XErrorEvent *e) { (void)d; (void)e; x_error = 
 static Display *host_display(void)
 {
     static Display *host;
+    if (host)
+        return host;
     void *(*image_loaded)(const char *) = dlsym(RTLD_DEFAULT, "mono_image_loaded");
     void *(*class_from_name)(void *, const char *, const char *) = dlsym(RTLD_DEFAULT, "mono_class_from_name");
     void *(*field_from_name)(void *, const char *) = dlsym(RTLD_DEFAULT, "mono_class_get_field_from_name");
     void *(*domain_get)(void) = dlsym(RTLD_DEFAULT, "mono_domain_get");
     void *(*class_vtable)(void *, void *) = dlsym(RTLD_DEFAULT, "mono_class_vtable");
     void (*static_get_value)(void *, void *, void *) = dlsym(RTLD_DEFAULT, "mono_field_static_get_value");
-    if (host || !image_loaded || !class_from_name || !field_from_name || !domain_get || !class_vtable || !static_get_value)
+    if (!image_loaded || !class_from_name || !field_from_name || !domain_get || !class_vtable || !static_get_value)
         return host;
     void *image = image_loaded("System.Windows.Forms");
     void *cls = image ? class_from_name(image, "System.Windows.Forms", "XplatUIX11") : NULL;
@@ -66,7 +68,9 @@ static Display *begin_x_on(int drawing)
     pthread_mutex_lock(&lock);
     if (!own_display)
         own_display = XOpenDisplay(NULL);
-    display = drawing && host_display() ? host_display() : own_display;
+    display = drawing ? host_display() : NULL;
+    if (!display)
+        display = own_display;
     if (!display) {
         pthread_mutex_unlock(&lock);
         return NULL;
