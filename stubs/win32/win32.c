@@ -28,7 +28,7 @@ typedef struct { int left, top, right, bottom; } RECT;
 
 /* ---------------------------------------------------------------- X11 windows (user32) */
 
-static pthread_mutex_t lock = PTHREAD_RECURSIVE_MUTEX_INITIALIZER_NP;
+static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static Display *display;
 static int x_error;
 

@@ -48,8 +48,7 @@ namespace Framework.Tests
 
                 Control row = list.Controls[0].Controls[1];
                 Assert.Equal("Two", row.Text);
-                row.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(row, new object[] { EventArgs.Empty });
+                Ui.Call(row, "OnClick", EventArgs.Empty);
                 Ui.Pump();
 
                 Assert.Equal(1, combo.SelectedIndex);
@@ -88,8 +87,7 @@ namespace Framework.Tests
 
         private static void Press(Form form, Keys key)
         {
-            form.GetType().GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(form, new object[] { key });
+            Ui.Call(form, "ProcessDialogKey", key);
             Ui.Pump();
         }
 

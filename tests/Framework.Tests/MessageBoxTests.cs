@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -49,7 +48,7 @@ namespace Framework.Tests
 
         private static void Escape(Form box)
         {
-            typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { Keys.Escape });
+            Ui.Call(box, "ProcessDialogKey", Keys.Escape);
         }
 
         [Fact]

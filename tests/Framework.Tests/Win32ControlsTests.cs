@@ -17,8 +17,6 @@ namespace Framework.Tests
     {
         private class TestTextBox : TextBox
         {
-            public void Hover() { OnMouseEnter(EventArgs.Empty); }
-
             public void Type(string text)
             {
                 foreach (char c in text)
@@ -35,7 +33,7 @@ namespace Framework.Tests
             TestTextBox box = new TestTextBox { Location = new Point(10, 10) };
             using (Ui.Show(box))
             {
-                box.Hover();
+                Ui.Call(box, "OnMouseEnter", EventArgs.Empty);
                 Assert.Equal(Color.FromArgb(255, 171, 19).ToArgb(), Ui.ScreenPixel(box, box.Width / 2, 0).ToArgb());
 
                 box.Focus();
