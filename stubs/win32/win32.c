@@ -472,10 +472,17 @@ BOOL EndPaint(void *hwnd, const PAINTSTRUCT *ps)
 
 /* ---------------------------------------------------------------- dwmapi */
 
-/* Composition is off. */
+/* Composition is on when a compositing manager owns the display's _NET_WM_CM_S<screen> selection. */
 int DwmIsCompositionEnabled(BOOL *enabled)
 {
     *enabled = 0;
+    Display *d = begin_x();
+    if (!d)
+        return 0; /* S_OK */
+    char name[32];
+    snprintf(name, sizeof name, "_NET_WM_CM_S%d", DefaultScreen(d));
+    *enabled = XGetSelectionOwner(d, XInternAtom(d, name, False)) != None;
+    end_x();
     return 0; /* S_OK */
 }
 
@@ -508,7 +515,6 @@ BOOL GetVersionEx(OSVERSIONINFOA *info)
     info->szCSDVersion[0] = 0;
     return 1;
 }
-BOOL GetVersionExA(OSVERSIONINFOA *info) { return GetVersionEx(info); }
 
 /* ---------------------------------------------------------------- advapi32: SIDs and groups */
 
@@ -655,7 +661,8 @@ static int read_line(const char *dir, const char *entry, const char *file, char 
 }
 
 /* The present devices of the class: for the battery class, the entries of Linux's power-supply
- * class whose type is Battery, described by their model name, else their own name. */
+ * class whose type is Battery or Mains (an AC adapter, which Windows puts in the same class),
+ * described by their model name, else their own name. */
 void *SetupDiGetClassDevsA(const GUID *g, const char *enumerator, void *parent, DWORD flags)
 {
     (void)enumerator; (void)parent; (void)flags;
@@ -675,7 +682,8 @@ void *SetupDiGetClassDevsA(const GUID *g, const char *enumerator, void *parent, 
     struct dirent *e;
     while (d && (e = readdir(d)) && set->count < 16) {
         char type[64];
-        if (e->d_name[0] == '.' || !read_line(dir, e->d_name, "type", type, sizeof type) || strcmp(type, "Battery"))
+        if (e->d_name[0] == '.' || !read_line(dir, e->d_name, "type", type, sizeof type)
+            || (strcmp(type, "Battery") && strcmp(type, "Mains")))
             continue;
         char *desc = set->desc[set->count++];
         if (!read_line(dir, e->d_name, "model_name", desc, 256) || !*desc)

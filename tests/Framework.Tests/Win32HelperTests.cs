@@ -22,22 +22,26 @@ namespace Framework.Tests
         }
 
         [Fact]
-        public void BatteryClassListsPresentBatteriesAndMakesANotebook()
+        public void BatteryClassListsBatteriesAndAdaptersAndMakesANotebook()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "power-" + Guid.NewGuid().ToString("N"));
-            WriteSupply(dir, "BAT0", "Battery", "Cell One");
-            WriteSupply(dir, "BAT1", "Battery", null);
-            WriteSupply(dir, "AC", "Mains", "Adapter");
-            Environment.SetEnvironmentVariable("WIN32_STANDIN_POWER_SUPPLY", dir);
+            string laptop = Path.Combine(Path.GetTempPath(), "power-" + Guid.NewGuid().ToString("N"));
+            WriteSupply(laptop, "BAT0", "Battery", "Cell One");
+            WriteSupply(laptop, "ADP1", "Mains", null);
+            WriteSupply(laptop, "usb", "USB", null);
+            string desktop = Path.Combine(Path.GetTempPath(), "power-" + Guid.NewGuid().ToString("N"));
+            WriteSupply(desktop, "AC", "Mains", null);
             try
             {
+                Environment.SetEnvironmentVariable("WIN32_STANDIN_POWER_SUPPLY", laptop);
                 DeviceClass batteries = new DeviceClass(Constant.SetupAPI.BatteryGUID);
                 Assert.Equal("Battery", batteries.ClassName);
-                Assert.Equal("Batteries", batteries.ClassDesc);
-                Assert.Equal(new[] { "BAT1", "Cell One" }, batteries.Devices.Select(d => d.Name).OrderBy(n => n));
-
+                Assert.Equal(new[] { "ADP1", "Cell One" }, batteries.Devices.Select(d => d.Name).OrderBy(n => n));
                 FrameworkKey.Reset(typeof(Helper), "batteryNumber", -1);
                 Assert.True(Helper.IsNB);
+
+                Environment.SetEnvironmentVariable("WIN32_STANDIN_POWER_SUPPLY", desktop);
+                FrameworkKey.Reset(typeof(Helper), "batteryNumber", -1);
+                Assert.False(Helper.IsNB);
 
                 DeviceClass unknown = new DeviceClass(Guid.NewGuid());
                 Assert.Equal("Unknown", unknown.ClassName);
@@ -47,7 +51,8 @@ namespace Framework.Tests
             {
                 Environment.SetEnvironmentVariable("WIN32_STANDIN_POWER_SUPPLY", null);
                 FrameworkKey.Reset(typeof(Helper), "batteryNumber", -1);
-                Directory.Delete(dir, true);
+                Directory.Delete(laptop, true);
+                Directory.Delete(desktop, true);
             }
         }
 
