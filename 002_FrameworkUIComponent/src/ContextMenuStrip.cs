@@ -399,6 +399,7 @@ namespace Framework.UIComponent
 					try
 					{
 						rect = e.AffectedBounds;
+						e.Graphics.FillRectangle(brush, rect);
 					}
 					catch (ExternalException)
 					{

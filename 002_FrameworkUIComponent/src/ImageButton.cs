@@ -882,6 +882,7 @@ namespace Framework.UIComponent
         protected override void OnSizeChanged(EventArgs e)
         {
             InvalidateParent();
+            base.OnSizeChanged(e);
         }
         #endregion
     }

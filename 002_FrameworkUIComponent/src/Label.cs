@@ -297,6 +297,7 @@ namespace Framework.UIComponent
         private bool transparency = false;
         private bool ellipsisWord = false;
         private bool sizable = false;
+        private Size sizableSize = Size.Empty;
 
         private AlignmentLevel textAlignmentLevel = AlignmentLevel.Level0;
         private Size imageSize = new Size(16, 16);
@@ -531,8 +532,17 @@ namespace Framework.UIComponent
                 // Example: one image at Level0 gives textStartPos 25. With 80-pixel text the width
                 // becomes 25 + 81 + 19 = 125.
                 size.Width += (imageSize.Width + imageGap) * imageCount;
+                sizableSize = size;
                 this.Size = size;
             }
+        }
+
+        /// <summary>
+        /// A Sizable label prefers the size RecalculateSize worked out, so AutoSize keeps it.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return Sizable && !sizableSize.IsEmpty ? sizableSize : base.GetPreferredSize(proposedSize);
         }
 
         private void CalculateTextRect()

@@ -236,6 +236,20 @@ namespace Framework.UIComponent
             Owner.Parent.Controls.Add(lblItem);
         }
         /// <summary>
+        /// Gives every label from the given index on its index as Tag and its place in the stack,
+        /// after an insert or a removal has moved them.
+        /// </summary>
+        private void RenumberFrom(int index)
+        {
+            for (int i = index; i < Count; i++)
+            {
+                TransparentLabel lblItem = (TransparentLabel)this[i];
+                lblItem.Tag = i;
+                if (Owner != null)
+                    lblItem.Location = new Point(startPos.X, startPos.Y + itemSize.Height * i);
+            }
+        }
+        /// <summary>
         /// 
         /// </summary>
         /// <param name="sender"></param>
@@ -365,9 +379,10 @@ namespace Framework.UIComponent
                 }
             }
             // The label's Tag and position are taken from the insert index before the entry goes
-            // into the list.
+            // into the list; the labels after it then move down by one.
             InitLabelItem(labelItem, index);
             base.Insert(index, labelItem);
+            RenumberFrom(index);
             labelItem.Invalidate();
         }
 
@@ -383,6 +398,7 @@ namespace Framework.UIComponent
             // list entry is removed.
             Owner.Parent.Controls.Remove(Owner.Items[index] as Control);
             base.RemoveAt(index);
+            RenumberFrom(index);
             // The selection is cleared only when the removed item was the selected one.
             if (Owner != null && Owner.SelectedIndex != -1 && Owner.SelectedIndex == index)
             {
@@ -404,6 +420,7 @@ namespace Framework.UIComponent
             if (Owner != null && base.IndexOf(obj) == Owner.SelectedIndex)
                 Owner.SelectedIndex = -1;
             Owner.Parent.Controls.Remove(obj as Control);
+            // base.Remove removes through RemoveAt, which moves the later labels up.
             base.Remove(obj);
             Owner.Parent.Invalidate();
         }

@@ -25,7 +25,8 @@ namespace Framework.UIComponent
         public Image TabImage { get; set; }
 
         /// <summary>
-        /// Whether the tab can be selected; separate from Enabled, which the tab control sets.
+        /// Whether the tab is drawn enabled; when false it is drawn disabled, but can still be
+        /// selected. Separate from Enabled, which the tab control sets.
         /// </summary>
         public bool isTabEnabled = true;
 

@@ -19,6 +19,7 @@ namespace Framework.Tests
             Reset(typeof(Framework.Library.Helper), "baseFolder", "");
             Reset(typeof(Framework.Library.Helper), "notificationLoc", "");
             Reset(typeof(Framework.Library.Helper), "notificationCanStartTime", 0);
+            Framework.Library.Helper.AppearanceChangeValue = 0;
         }
 
         public FrameworkKey Set(string name, object value)

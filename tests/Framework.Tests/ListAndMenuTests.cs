@@ -13,25 +13,61 @@ namespace Framework.Tests
     public class ListAndMenuTests
     {
         [Fact]
-        public void LabelImageCountFollowsTheIconsSetAndCleared()
+        public void LabelDrawsItsIconsBeforeTheTextAndSizesToThem()
         {
-            Bitmap icon = Ui.Solid(16, 16, Color.Red);
-            Label label = new Label("Label", icon, icon, icon);
-            Assert.Equal(3, label.ImageCount);
-            label.ThirdImage = null;
-            Assert.Equal(2, label.ImageCount);
-            label.SecondImage = null;
-            label.Image = null;
-            Assert.Equal(0, label.ImageCount);
+            Label label = new Label("Label", Ui.Solid(16, 16, Color.Red), Ui.Solid(16, 16, Color.Lime), Ui.Solid(16, 16, Color.Blue))
+            {
+                Size = new Size(200, 24), BackColor = Color.White, ForeColor = Color.Black,
+            };
+            Label sized = new Label("x", Ui.Solid(16, 16, Color.Red), Ui.Solid(16, 16, Color.Red), Ui.Solid(16, 16, Color.Red)) { Top = 40 };
+            using (Ui.Show(label, sized))
+            {
+                using (Bitmap shown = Ui.Paint(label))
+                {
+                    // The icons at x 3, 22 and 41; the text from x 63 (3 * (16 + 3) + 6) on.
+                    Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(3 + 8, 8).ToArgb());
+                    Assert.Equal(Color.Lime.ToArgb(), shown.GetPixel(22 + 8, 8).ToArgb());
+                    Assert.Equal(Color.Blue.ToArgb(), shown.GetPixel(41 + 8, 8).ToArgb());
+                    Func<int, bool> blank = x => Enumerable.Range(0, 24).All(y => shown.GetPixel(x, y).ToArgb() == Color.White.ToArgb());
+                    Assert.True(Enumerable.Range(57, 6).All(blank));
+                    Assert.False(Enumerable.Range(63, 40).All(blank));
+                }
+
+                // A Sizable AutoSize label keeps room for its icons and its whole text.
+                sized.AutoSize = true;
+                sized.Sizable = true;
+                sized.Text = "Sized to fit its text";
+                Ui.Pump();
+                using (Graphics g = sized.CreateGraphics())
+                {
+                    Assert.True(sized.Width >= 63 + g.MeasureString(sized.Text, sized.Font).Width);
+                }
+            }
 
             Label plain = new Label("Plain");
             plain.ThirdImage = null;
             Assert.Equal(0, plain.ImageCount);
+        }
 
-            TransparentLabel transparent = new TransparentLabel("Transparent", icon, icon);
-            Assert.Equal(2, transparent.ImageCount);
-            transparent.SecondImage = null;
-            Assert.Equal(1, transparent.ImageCount);
+        [Fact]
+        public void TransparentLabelDrawsItsIconsAndItsHoverColour()
+        {
+            TransparentLabel label = new TransparentLabel("Transparent", Ui.Solid(16, 16, Color.Red), Ui.Solid(16, 16, Color.Lime)) { Size = new Size(200, 24) };
+            Color hover = Common.SkinStyle == Common.SkinEnum.Consumer ? Color.FromArgb(53, 83, 0) : Color.FromArgb(0, 75, 99);
+            using (Form form = Ui.Show(label))
+            {
+                using (Bitmap shown = Ui.Paint(label))
+                {
+                    Assert.Equal(form.BackColor.ToArgb(), shown.GetPixel(198, 2).ToArgb());
+                }
+                Ui.Call(label, "OnMouseEnter", EventArgs.Empty);
+                using (Bitmap shown = Ui.Paint(label))
+                {
+                    Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(3 + 8, 10).ToArgb());
+                    Assert.Equal(Color.Lime.ToArgb(), shown.GetPixel(22 + 8, 10).ToArgb());
+                    Assert.Equal(hover.ToArgb(), shown.GetPixel(198, 2).ToArgb());
+                }
+            }
         }
 
         [Fact]
@@ -43,7 +79,8 @@ namespace Framework.Tests
             more.DropDownItems.Add("Inner");
             more.DropDownItems.Add(new ToolStripSeparator());
             more.DropDownItems.Add("Last");
-            menu.Items.AddRange(new ToolStripItem[] { open, new ToolStripSeparator(), more });
+            ToolStripSeparator separator = new ToolStripSeparator();
+            menu.Items.AddRange(new ToolStripItem[] { open, separator, more });
             ToolStripItem clicked = null;
             menu.ItemClicked += (s, e) => clicked = e.ClickedItem;
             using (Form form = Ui.Show())
@@ -51,6 +88,9 @@ namespace Framework.Tests
                 menu.Show(form, new Point(10, 10));
                 Ui.Pump();
                 menu.Refresh();
+                Ui.Pump();
+                // Beside the separator only the strip's own background paints.
+                Assert.Equal(Color.FromArgb(234, 234, 234).ToArgb(), Ui.ScreenPixel(menu, menu.Width - 4, separator.Bounds.Top + 3).ToArgb());
                 more.ShowDropDown();
                 Ui.Pump();
                 more.DropDown.Refresh();
@@ -135,13 +175,28 @@ namespace Framework.Tests
                 Assert.Equal(0, picked.SelectedIndex);
                 Assert.Same(first, list.SelectedItem);
 
-                list.Items.Insert(2, "Third");
-                Assert.Equal("Third", ((TransparentLabel)list.Items[2]).Text);
+                // Every change leaves label i at y 60 + 22 * i, reporting i when clicked.
+                Action<string[]> stacked = texts =>
+                {
+                    Assert.Equal(texts, list.Items.Cast<TransparentLabel>().Select(l => l.Text));
+                    for (int i = 0; i < list.Items.Count; i++)
+                    {
+                        TransparentLabel label = (TransparentLabel)list.Items[i];
+                        Assert.Equal(new Point(8, 60 + 22 * i), label.Location);
+                        Ui.Call(label, "OnClick", EventArgs.Empty);
+                        Assert.Equal(i, picked.SelectedIndex);
+                    }
+                };
+                list.Items.Insert(1, "Third");
+                stacked(new[] { "First", "Third", "Second" });
+                list.SelectedIndex = 0;
                 list.Items.Remove(first);
                 Assert.DoesNotContain(first, form.Controls.Cast<Control>());
                 Assert.Equal(-1, list.SelectedIndex);
-                TransparentLabel third = (TransparentLabel)list.Items[1];
-                list.Items.RemoveAt(1);
+                stacked(new[] { "Third", "Second" });
+                TransparentLabel third = (TransparentLabel)list.Items[0];
+                list.Items.RemoveAt(0);
+                stacked(new[] { "Second" });
                 Assert.Equal(new[] { "Second" }, form.Controls.OfType<TransparentLabel>().Select(l => l.Text));
                 first.Dispose();
                 third.Dispose();

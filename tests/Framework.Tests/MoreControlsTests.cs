@@ -44,6 +44,7 @@ namespace Framework.Tests
                 // A full field hands on to the next one and reports itself.
                 ip.SetFieldText(0, "192");
                 Assert.Contains("0:192", changed);
+                Assert.True(ip.Controls.Cast<Control>().OrderBy(c => c.Left).ElementAt(1).Focused);
                 Ui.Paint(ip).Dispose();
             }
         }
@@ -51,12 +52,22 @@ namespace Framework.Tests
         [Fact]
         public void PictureBoxDrawsItsImageWithOrWithoutTransparency()
         {
-            PictureBox box = new PictureBox { Size = new Size(20, 20), Image = Ui.Solid(20, 20, Color.Blue) };
+            PictureBox box = new PictureBox { Size = new Size(10, 10), Image = Ui.Solid(10, 10, Color.Blue), SizeMode = PictureBoxSizeMode.StretchImage, BackColor = Color.Yellow };
+            int resized = 0;
+            box.Resize += (s, e) => resized++;
             using (Ui.Show(box))
             {
-                using (Bitmap shown = Ui.Paint(box)) Assert.Equal(Color.Blue.ToArgb(), shown.GetPixel(10, 10).ToArgb());
+                box.Size = new Size(20, 20);
+                Assert.Equal(1, resized);
+                using (Bitmap shown = Ui.Paint(box)) Assert.Equal(Color.Blue.ToArgb(), shown.GetPixel(15, 15).ToArgb());
+                // Transparent: the image at its own size, and no background of its own around it.
                 box.SetTransparency = true;
-                using (Bitmap shown = Ui.Paint(box)) Assert.Equal(Color.Blue.ToArgb(), shown.GetPixel(10, 10).ToArgb());
+                using (Bitmap shown = Ui.Paint(box))
+                {
+                    Assert.Equal(Color.Blue.ToArgb(), shown.GetPixel(5, 5).ToArgb());
+                    Assert.NotEqual(Color.Blue.ToArgb(), shown.GetPixel(15, 15).ToArgb());
+                    Assert.NotEqual(Color.Yellow.ToArgb(), shown.GetPixel(15, 15).ToArgb());
+                }
             }
         }
 

@@ -75,7 +75,7 @@ namespace Framework.Tests
         /// </summary>
         public static Color ScreenPixel(Control control, int x, int y)
         {
-            Point origin = control.Parent.PointToScreen(control.Location);
+            Point origin = control.Parent == null ? control.Location : control.Parent.PointToScreen(control.Location);
             using (Bitmap bmp = new Bitmap(1, 1))
             using (Graphics g = Graphics.FromImage(bmp))
             {

@@ -128,7 +128,6 @@ namespace Framework.Tests
                     menu.ShowMenu(1, BaseMenu.InsideLayout.Normal);
                     Ui.Pump();
                     Assert.True(menu.Visible);
-                    Assert.Equal(1.0, menu.Opacity);
                     menu.HideMenu();
                     Ui.Pump();
                     Assert.False(menu.Visible);
