@@ -179,9 +179,10 @@ namespace Framework.UIComponent
 
         /// <summary>
         /// The array is allocated once, but every read replaces all three pieces with freshly
-        /// rendered images for the current SkinStyle. A skin change therefore shows on the next
-        /// face calculation. The Consumer skin uses one set of images and every other skin uses the
-        /// "1" set. The four getters below follow the same pattern.
+        /// rendered images for the current SkinStyle, disposing the ones they replace. A skin
+        /// change therefore shows on the next face calculation. The Consumer skin uses one set of
+        /// images and every other skin uses the "1" set. The four getters below follow the same
+        /// pattern.
         /// </summary>
         private static Bitmap[] FaceNormal
         {
@@ -190,6 +191,7 @@ namespace Framework.UIComponent
                 if (null == faceNormal) faceNormal = new Bitmap[(int)ButtonFaceSections.Count];
                 if (null != faceNormal)
                 {
+                    foreach (Bitmap old in faceNormal) if (old != null) old.Dispose();
                     if ((Common.SkinStyle == Common.SkinEnum.Consumer))
                     {
                         faceNormal[(int)ButtonFaceSections.Left] = Utility.Drawing.preRender(ButtonRes.Button_NL);
@@ -214,6 +216,7 @@ namespace Framework.UIComponent
                 if (null == faceDisabled) faceDisabled = new Bitmap[(int)ButtonFaceSections.Count];
                 if (null != faceDisabled)
                 {
+                    foreach (Bitmap old in faceDisabled) if (old != null) old.Dispose();
                     if ((Common.SkinStyle == Common.SkinEnum.Consumer))
                     {
                         faceDisabled[(int)ButtonFaceSections.Left] = Utility.Drawing.preRender(ButtonRes.Button_DL);
@@ -238,6 +241,7 @@ namespace Framework.UIComponent
                 if (null == faceHover) faceHover = new Bitmap[(int)ButtonFaceSections.Count];
                 if (null != faceHover)
                 {
+                    foreach (Bitmap old in faceHover) if (old != null) old.Dispose();
                     if ((Common.SkinStyle == Common.SkinEnum.Consumer))
                     {
                         faceHover[(int)ButtonFaceSections.Left] = Utility.Drawing.preRender(ButtonRes.Button_HL);
@@ -262,6 +266,7 @@ namespace Framework.UIComponent
                 if (null == faceFocused) faceFocused = new Bitmap[(int)ButtonFaceSections.Count];
                 if (null != faceFocused)
                 {
+                    foreach (Bitmap old in faceFocused) if (old != null) old.Dispose();
                     if ((Common.SkinStyle == Common.SkinEnum.Consumer))
                     {
                         faceFocused[(int)ButtonFaceSections.Left] = Utility.Drawing.preRender(ButtonRes.Button_FL);
@@ -286,6 +291,7 @@ namespace Framework.UIComponent
                 if (null == facePressed) facePressed = new Bitmap[(int)ButtonFaceSections.Count];
                 if (null != facePressed)
                 {
+                    foreach (Bitmap old in facePressed) if (old != null) old.Dispose();
                     if ((Common.SkinStyle == Common.SkinEnum.Consumer))
                     {
                         facePressed[(int)ButtonFaceSections.Left] = Utility.Drawing.preRender(ButtonRes.Button_PL);
@@ -406,7 +412,8 @@ namespace Framework.UIComponent
             {
                 return alririoButtonState;
             }
-            // Every assignment recalculates faces and region, even when the value does not change.
+            // Every assignment recalculates faces, region and text area, even when the value does
+            // not change.
             // Because OnPaint also recalculates faces, Enabled and Focused changes are still
             // picked up.
             set
@@ -414,6 +421,7 @@ namespace Framework.UIComponent
                 alririoButtonState = value;
                 calculateButtonFace();
                 calcRegion();
+                calcTextRect();
             }
         }
 
@@ -473,6 +481,7 @@ namespace Framework.UIComponent
             bottomLeft = null;
             bottomRight = null;
             calcRegion();
+            calcTextRect();
             this.Invalidate();
             base.OnSizeChanged(e);
         }
@@ -758,8 +767,9 @@ namespace Framework.UIComponent
                 {
                     StringFormat newStrFormat = new StringFormat();
                     newStrFormat.Alignment = StringAlignment.Center;
+                    newStrFormat.LineAlignment = StringAlignment.Center;
                     SolidBrush txtColor = new SolidBrush(textColor);
-                    e.Graphics.DrawString(Text, Font, txtColor, new Point(this.Width / 2, 2), newStrFormat);
+                    e.Graphics.DrawString(Text, Font, txtColor, textRect, newStrFormat);
                 }
                 // Falls back to the NORMAL entry. A state-specific icon is used only when the
                 // array is long enough, so a one-element array serves every state.
@@ -800,7 +810,7 @@ namespace Framework.UIComponent
             else
             {
                 Color textColor = (Enabled == true) ? this.ForeColor : disabledTextColor;
-                if (this.UseCompatibleTextRendering == true)
+                if (this.UseCompatibleTextRendering == false)
                 {
                     TextRenderer.DrawText(e.Graphics, Text, Font, rectText, textColor, flags);
                 }
@@ -808,8 +818,9 @@ namespace Framework.UIComponent
                 {
                     StringFormat newStrFormat = new StringFormat();
                     newStrFormat.Alignment = StringAlignment.Center;
+                    newStrFormat.LineAlignment = StringAlignment.Center;
                     SolidBrush txtColor = new SolidBrush(textColor);
-                    e.Graphics.DrawString(Text, Font, txtColor, new Point(this.Width / 2, 2), newStrFormat);
+                    e.Graphics.DrawString(Text, Font, txtColor, rectText, newStrFormat);
                 }
             }
         }

@@ -66,8 +66,50 @@ namespace Framework.Tests
             }
         }
 
-        [Fact]
-        public void TheTextStaysLeftOfTheIcon()
+        /// <summary>
+        /// The bounds of the white text on the face, inside its end pieces.
+        /// </summary>
+        private static Rectangle TextBounds(Bitmap face)
+        {
+            int left = face.Width, top = face.Height, right = -1, bottom = -1;
+            for (int x = 10; x < face.Width - 10; x++)
+                for (int y = 3; y < face.Height - 3; y++)
+                {
+                    Color c = face.GetPixel(x, y);
+                    if (c.R > 200 && c.G > 200 && c.B > 200)
+                    {
+                        left = Math.Min(left, x); right = Math.Max(right, x);
+                        top = Math.Min(top, y); bottom = Math.Max(bottom, y);
+                    }
+                }
+            return Rectangle.FromLTRB(left, top, right + 1, bottom + 1);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void TheTextIsCentredInItsAreaAndFollowsAPress(bool compatible)
+        {
+            // Text given before the size: the text area follows the later resize.
+            Button button = new Button { AutoResizeWithText = false, Text = "Go", ForeColor = Color.White, UseCompatibleTextRendering = compatible };
+            button.Size = new Size(160, 40);
+            using (Ui.Show(button))
+            {
+                Rectangle text;
+                using (Bitmap face = Ui.Paint(button)) text = TextBounds(face);
+                // The text area is (2, 2, 156, 34): its centre is (80, 19).
+                Assert.InRange(text.Left + text.Width / 2, 77, 83);
+                Assert.InRange(text.Top + text.Height / 2, 16, 22);
+
+                Ui.Call(button, "OnMouseDown", LeftDown);
+                using (Bitmap face = Ui.Paint(button)) Assert.Equal(text.Left + 1, TextBounds(face).Left);
+            }
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void TheTextStaysLeftOfTheIcon(bool compatible)
         {
             // A see-through icon with a red right edge, so text drawn under it stays visible.
             Bitmap icon = new Bitmap(16, 16);
@@ -75,8 +117,9 @@ namespace Framework.Tests
             Button button = new Button { AutoResizeWithText = false, Text = "Go", Size = new Size(160, 26) };
             button.ButtonIcon = new[] { icon };
             button.ForeColor = Color.White;
-            // GDI text, as a program that calls SetCompatibleTextRenderingDefault(false) draws it.
-            button.UseCompatibleTextRendering = false;
+            // GDI text, as a program that calls SetCompatibleTextRenderingDefault(false) draws it,
+            // or GDI+ text.
+            button.UseCompatibleTextRendering = compatible;
             using (Ui.Show(button))
             using (Bitmap face = Ui.Paint(button))
             {
