@@ -110,14 +110,16 @@ namespace Framework.UIComponent
             {
                 if (value == null)
                 {
+                    // Only an image that was set gives its slot back.
+                    if (firstImage != null) ImageCount -= 1;
                     base.Image = firstImage = null;
-                    ImageCount -= 1;
                 }
                 else
                 {
                     // ImageCount is set before the image is stored, so textStartPos is already
-                    // updated when the first Text change recalculates layout.
-                    ImageCount = 1;
+                    // updated when the first Text change recalculates layout. Replacing the image
+                    // keeps the slots of the images after it.
+                    ImageCount = Math.Max(ImageCount, 1);
                     firstImage = value;
                     base.Image = firstImage;
                     // The first icon is drawn 3 pixels in from the left edge.
@@ -136,16 +138,15 @@ namespace Framework.UIComponent
             {
                 if (value == null)
                 {
+                    if (secondImage != null) ImageCount -= 1;
                     secondImage = null;
-                    ImageCount -= 1;
                 }
                 else
                 {
-                    ImageCount = 2;
+                    ImageCount = Math.Max(ImageCount, 2);
                     secondImage = value;
-                    // With ImageCount now 2, this is 16 + 3 * 2 = 22, one icon width plus a gap
-                    // past the first icon.
-                    secondImageStartPos = imageSize.Width + imageGap * ImageCount;
+                    // This is 16 + 3 * 2 = 22, one icon width plus a gap past the first icon.
+                    secondImageStartPos = imageSize.Width + imageGap * 2;
                 }
             }
         }
@@ -160,8 +161,8 @@ namespace Framework.UIComponent
             {
                 if (value == null)
                 {
+                    if (thirdImage != null) ImageCount -= 1;
                     thirdImage = null;
-                    ImageCount -= 1;
                 }
                 else
                 {
@@ -211,8 +212,9 @@ namespace Framework.UIComponent
             set
             {
                 textAlignmentLevel = value;
-                // Example: Level1 gives (16 + 3) * 1 + 6 = 25 pixels before the text.
-                textStartPos = (imageSize.Width + imageGap) * (int)textAlignmentLevel + textGap;
+                // ImageCount works out textStartPos for the new level: at Level0 from the images,
+                // otherwise from the level; Level1 gives (16 + 3) * 1 + 6 = 25 pixels before the text.
+                ImageCount = imageCount;
             }
         }
 
@@ -530,8 +532,7 @@ namespace Framework.UIComponent
                     }
                 }
                 // Example: one image at Level0 gives textStartPos 25. With 80-pixel text the width
-                // becomes 25 + 81 + 19 = 125.
-                size.Width += (imageSize.Width + imageGap) * imageCount;
+                // becomes 25 + 81 = 106.
                 sizableSize = size;
                 this.Size = size;
             }
@@ -552,25 +553,22 @@ namespace Framework.UIComponent
             // next paint.
             stringFormat.Trimming = EllipsisWord ? StringTrimming.EllipsisCharacter : StringTrimming.None;
 
-            // Only the alignments with statements here change the format or the icon top. The
-            // others keep whatever the StringFormat and top already hold.
+            // The bottom and middle alignments share their row's vertical placement. Only the
+            // alignments with statements here change the format or the icon top. The others keep
+            // whatever the StringFormat and top already hold.
             switch (TextAlign)
             {
                 case ContentAlignment.BottomCenter:
+                case ContentAlignment.BottomLeft:
+                case ContentAlignment.BottomRight:
                     stringFormat.LineAlignment = StringAlignment.Far;
                     // top moves only when the client area is taller than an icon. Otherwise the
                     // icons stay at the last computed top.
                     if (this.ClientRectangle.Height > imageSize.Height)
                         top = this.ClientRectangle.Height - imageSize.Height;
                     break;
-                case ContentAlignment.BottomLeft:
-                    break;
-                case ContentAlignment.BottomRight:
-                    break;
                 case ContentAlignment.MiddleCenter:
-                    break;
                 case ContentAlignment.MiddleLeft:
-                    break;
                 case ContentAlignment.MiddleRight:
                     stringFormat.LineAlignment = StringAlignment.Center;
                     if (this.ClientRectangle.Height > imageSize.Height)
@@ -610,6 +608,7 @@ namespace Framework.UIComponent
                 }
                 catch (ExternalException)
                 { }
+                textureBrush.Dispose();
             }
             else if (!SetTransparency)
             {
@@ -653,7 +652,7 @@ namespace Framework.UIComponent
             if (solidBrush != null) solidBrush.Color = this.Enabled ? this.ForeColor : Common.commonDisabledTextColor;
             else solidBrush = new SolidBrush(this.Enabled ? this.ForeColor : Common.commonDisabledTextColor);
             // The text rectangle starts at textStartPos, so text never overlaps the icon slots.
-            textRectF = new RectangleF(textStartPos, this.ClientRectangle.Top, this.ClientRectangle.Width, this.ClientRectangle.Height);
+            textRectF = new RectangleF(textStartPos, this.ClientRectangle.Top, this.ClientRectangle.Width - textStartPos, this.ClientRectangle.Height);
             pe.Graphics.DrawString(this.Text, this.Font, solidBrush, textRectF, stringFormat);
             if (!this.AutoSize && drawLine)
             {
@@ -715,6 +714,11 @@ namespace Framework.UIComponent
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                tooltipTimer.Dispose();
+                if (tooltip != null) tooltip.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -99,11 +99,13 @@ namespace Framework.UIComponent {
             get { return firstImage; }
             set {
                 if (value == null) {
+                    // Only an image that was set gives its slot back.
+                    if (firstImage != null) ImageCount -= 1;
                     base.Image = firstImage = null;
-                    ImageCount -= 1;
                     
                 } else {
-                    ImageCount = 1;
+                    // Replacing the image keeps the slots of the images after it.
+                    ImageCount = Math.Max(ImageCount, 1);
                     firstImage = value;
                     base.Image = firstImage;
                     // The first icon sits 3 px in from the left edge.
@@ -119,13 +121,13 @@ namespace Framework.UIComponent {
             get { return secondImage; }
             set {
                 if (value == null) {
+                    if (secondImage != null) ImageCount -= 1;
                     secondImage = null;
-                    ImageCount -= 1;
                 } else {
-                    ImageCount = 2;
+                    ImageCount = Math.Max(ImageCount, 2);
                     secondImage = value;
-                    // ImageCount is already 2 here, so the icon goes at 16 + 3 * 2 = 22.
-                    secondImageStartPos = imageSize.Width + imageGap * ImageCount;
+                    // The icon goes at 16 + 3 * 2 = 22.
+                    secondImageStartPos = imageSize.Width + imageGap * 2;
                 }
             }
         }
@@ -137,8 +139,8 @@ namespace Framework.UIComponent {
             get { return thirdImage; }
             set {
                 if (value == null) {
+                    if (thirdImage != null) ImageCount -= 1;
                     thirdImage = null;
-                    ImageCount -= 1;
                 } else {
                     ImageCount = 3;
                     thirdImage = value;
@@ -152,12 +154,13 @@ namespace Framework.UIComponent {
         /// 텍스트 시작 위치를 정하는 정렬 Level
         /// </summary>
         public AlignmentLevel TextAlignmentLevel {
-            // Setting a level recomputes textStartPos at once. Setting ImageCount afterwards also
-            // recomputes it, and still honours the level.
+            // Setting a level recomputes textStartPos at once, through ImageCount, so Level0 still
+            // counts the images. Setting ImageCount afterwards also recomputes it, and still
+            // honours the level.
             get { return textAlignmentLevel; }
             set {
                 textAlignmentLevel = value;
-                textStartPos = (imageSize.Width + imageGap) * (int)textAlignmentLevel + textGap;
+                ImageCount = imageCount;
             }
         }
 
@@ -431,8 +434,8 @@ namespace Framework.UIComponent {
 
         /// <summary>
         /// Builds the StringFormat and the vertical offset `top` used for the icons. The text is
-        /// never wrapped. The offset is only changed for a few alignments and otherwise keeps its
-        /// last value.
+        /// never wrapped. The offset is only changed for the bottom, middle and top-right
+        /// alignments and otherwise keeps its last value.
         /// </summary>
         private void CalculateTextRect() {
             if (stringFormat == null) stringFormat = new StringFormat();
@@ -442,19 +445,15 @@ namespace Framework.UIComponent {
 
             switch (TextAlign) {
                 case ContentAlignment.BottomCenter:
+                case ContentAlignment.BottomLeft:
+                case ContentAlignment.BottomRight:
                     stringFormat.LineAlignment = StringAlignment.Far;
                     // With a height of 24 the icons start at 24 - 16 = 8. A control no taller than
                     // an icon keeps its previous offset.
                     if (this.ClientRectangle.Height > imageSize.Height) top = this.ClientRectangle.Height - imageSize.Height;
                     break;
-                case ContentAlignment.BottomLeft:
-                    break;
-                case ContentAlignment.BottomRight:
-                    break;
                 case ContentAlignment.MiddleCenter:
-                    break;
                 case ContentAlignment.MiddleLeft:
-                    break;
                 case ContentAlignment.MiddleRight:
                     stringFormat.LineAlignment = StringAlignment.Center;
                     // The shift halves the spare height: a height of 24 gives (24 - 16) >> 1 = 4,
@@ -512,14 +511,17 @@ namespace Framework.UIComponent {
             //DrawHoverImage
             if (lblState == Common.ControlStateEnum.HOVER) {
 
-                pe.Graphics.FillRectangle(new SolidBrush(menuItemHoverBackColor), 0, 0, this.ClientRectangle.Width, this.ClientRectangle.Height);
+                using (SolidBrush hoverBrush = new SolidBrush(menuItemHoverBackColor))
+                    pe.Graphics.FillRectangle(hoverBrush, 0, 0, this.ClientRectangle.Width, this.ClientRectangle.Height);
 
             }
 
             //DrawPressedImage
             if (lblState == Common.ControlStateEnum.PRESSED) {
-                pe.Graphics.FillRectangle(new SolidBrush(menuItemHoverBackColor), 0, 0, this.ClientRectangle.Width, this.ClientRectangle.Height);
-                pe.Graphics.DrawRectangle(new Pen(menuItemHoverBorderColor), 0, 0, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1);
+                using (SolidBrush hoverBrush = new SolidBrush(menuItemHoverBackColor))
+                    pe.Graphics.FillRectangle(hoverBrush, 0, 0, this.ClientRectangle.Width, this.ClientRectangle.Height);
+                using (Pen borderPen = new Pen(menuItemHoverBorderColor))
+                    pe.Graphics.DrawRectangle(borderPen, 0, 0, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1);
             }
 
             // draw image
@@ -533,7 +535,7 @@ namespace Framework.UIComponent {
 
             // The text starts at textStartPos, which already skips the icon slots, and sits one
             // pixel below the top edge.
-            textRectF = new RectangleF(textStartPos, this.ClientRectangle.Top + 1, this.ClientRectangle.Width, this.ClientRectangle.Height);
+            textRectF = new RectangleF(textStartPos, this.ClientRectangle.Top + 1, this.ClientRectangle.Width - textStartPos, this.ClientRectangle.Height);
 
             pe.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
             pe.Graphics.DrawString(this.Text, this.Font, brush, textRectF, stringFormat);

@@ -17,15 +17,17 @@ namespace Framework.Tests
         {
             Label label = new Label("Label", Ui.Solid(16, 16, Color.Red), Ui.Solid(16, 16, Color.Lime), Ui.Solid(16, 16, Color.Blue))
             {
-                Size = new Size(200, 24), BackColor = Color.White, ForeColor = Color.Black,
+                Size = new Size(200, 24), BackColor = Color.White, ForeColor = Color.Black, TextAlignmentLevel = Label.AlignmentLevel.Level0,
             };
             Label sized = new Label("x", Ui.Solid(16, 16, Color.Red), Ui.Solid(16, 16, Color.Red), Ui.Solid(16, 16, Color.Red)) { Top = 40 };
-            using (Ui.Show(label, sized))
+            Label right = new Label("ab", Ui.Solid(16, 16, Color.Red)) { Size = new Size(200, 24), Top = 80, BackColor = Color.White, ForeColor = Color.Black, TextAlign = ContentAlignment.TopRight };
+            using (Ui.Show(label, sized, right))
             {
                 using (Bitmap shown = Ui.Paint(label))
                 {
-                    // The icons at x 3, 22 and 41; the text from x 63 (3 * (16 + 3) + 6) on.
-                    Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(3 + 8, 8).ToArgb());
+                    // The icons at x 3, 22 and 41, centred from y 4; the text from x 63 (3 * (16 +
+                    // 3) + 6) on.
+                    Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(3 + 8, 19).ToArgb());
                     Assert.Equal(Color.Lime.ToArgb(), shown.GetPixel(22 + 8, 8).ToArgb());
                     Assert.Equal(Color.Blue.ToArgb(), shown.GetPixel(41 + 8, 8).ToArgb());
                     Func<int, bool> blank = x => Enumerable.Range(0, 24).All(y => shown.GetPixel(x, y).ToArgb() == Color.White.ToArgb());
@@ -40,13 +42,25 @@ namespace Framework.Tests
                 Ui.Pump();
                 using (Graphics g = sized.CreateGraphics())
                 {
-                    Assert.True(sized.Width >= 63 + g.MeasureString(sized.Text, sized.Font).Width);
+                    float text = g.MeasureString(sized.Text, sized.Font).Width;
+                    Assert.InRange(sized.Width, 63 + text, 63 + text + 2);
+                }
+
+                // Right-aligned text ends at the label's right edge.
+                using (Bitmap shown = Ui.Paint(right))
+                {
+                    Assert.Contains(Enumerable.Range(170, 30), x => Enumerable.Range(0, 24).Any(y => shown.GetPixel(x, y).R < 128));
                 }
             }
 
             Label plain = new Label("Plain");
             plain.ThirdImage = null;
             Assert.Equal(0, plain.ImageCount);
+            // An image left out or replaced keeps the slots of the others.
+            Label two = new Label("Two", Ui.Solid(16, 16, Color.Red), Ui.Solid(16, 16, Color.Lime), null);
+            Assert.Equal(2, two.ImageCount);
+            two.Image = Ui.Solid(16, 16, Color.Blue);
+            Assert.Equal(2, two.ImageCount);
         }
 
         [Fact]
@@ -63,7 +77,8 @@ namespace Framework.Tests
                 Ui.Call(label, "OnMouseEnter", EventArgs.Empty);
                 using (Bitmap shown = Ui.Paint(label))
                 {
-                    Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(3 + 8, 10).ToArgb());
+                    // Centred: the icons from y 4 + 2.
+                    Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(3 + 8, 21).ToArgb());
                     Assert.Equal(Color.Lime.ToArgb(), shown.GetPixel(22 + 8, 10).ToArgb());
                     Assert.Equal(hover.ToArgb(), shown.GetPixel(198, 2).ToArgb());
                 }
