@@ -231,9 +231,10 @@ namespace Framework.UIComponent
             // Each call subscribes the click handler once, so passing the same label through here
             // twice reports its click twice.
             lblItem.Click += new EventHandler(lblItem_Click);
-            // Owner.Parent must be set before any item is added, because each label is placed
-            // directly on that control.
-            Owner.Parent.Controls.Add(lblItem);
+            // Each label is placed directly on Owner.Parent, so an item added before the parent is
+            // set is kept in the list but not shown.
+            if (Owner != null && Owner.Parent != null)
+                Owner.Parent.Controls.Add(lblItem);
         }
         /// <summary>
         /// Gives every label from the given index on its index as Tag and its place in the stack,
@@ -383,6 +384,9 @@ namespace Framework.UIComponent
             InitLabelItem(labelItem, index);
             base.Insert(index, labelItem);
             RenumberFrom(index);
+            // The selection moves down with its item.
+            if (Owner != null && Owner.SelectedIndex >= index)
+                Owner.SelectedIndex += 1;
             labelItem.Invalidate();
         }
 
@@ -396,15 +400,22 @@ namespace Framework.UIComponent
                 return;
             // The control is looked up by index, so it must be taken off the parent before the
             // list entry is removed.
-            Owner.Parent.Controls.Remove(Owner.Items[index] as Control);
+            if (Owner != null && Owner.Parent != null)
+                Owner.Parent.Controls.Remove(Owner.Items[index] as Control);
             base.RemoveAt(index);
             RenumberFrom(index);
-            // The selection is cleared only when the removed item was the selected one.
+            // The selection is cleared when the removed item was the selected one, and moves up
+            // with its item when an earlier one was removed.
             if (Owner != null && Owner.SelectedIndex != -1 && Owner.SelectedIndex == index)
             {
                 Owner.SelectedIndex = -1;
             }
-            Owner.Parent.Invalidate();
+            else if (Owner != null && Owner.SelectedIndex > index)
+            {
+                Owner.SelectedIndex -= 1;
+            }
+            if (Owner != null && Owner.Parent != null)
+                Owner.Parent.Invalidate();
         }
 
         /// <summary>
@@ -419,10 +430,12 @@ namespace Framework.UIComponent
             // is still in the list.
             if (Owner != null && base.IndexOf(obj) == Owner.SelectedIndex)
                 Owner.SelectedIndex = -1;
-            Owner.Parent.Controls.Remove(obj as Control);
+            if (Owner != null && Owner.Parent != null)
+                Owner.Parent.Controls.Remove(obj as Control);
             // base.Remove removes through RemoveAt, which moves the later labels up.
             base.Remove(obj);
-            Owner.Parent.Invalidate();
+            if (Owner != null && Owner.Parent != null)
+                Owner.Parent.Invalidate();
         }
 
         /// <summary>
@@ -430,7 +443,6 @@ namespace Framework.UIComponent
         /// </summary>
         public override void Clear()
         {
-            base.Clear();
             if (Owner != null && Owner.Parent != null)
             {
                 // Matches are copied out first, because removing from Controls while enumerating
@@ -438,9 +450,8 @@ namespace Framework.UIComponent
                 Collection<Control> controls = new Collection<Control>();
                 foreach (Control control in Owner.Parent.Controls)
                 {
-                    // This is an exact type match, so controls of types derived from
-                    // TransparentLabel stay on the parent.
-                    if (control.GetType() == typeof(TransparentLabel))
+                    // Only the list's own labels leave the parent; its other controls stay.
+                    if (Contains(control))
                         controls.Add(control);
                 }
                 foreach (Control control in controls)
@@ -449,11 +460,13 @@ namespace Framework.UIComponent
                         Owner.Parent.Controls.Remove(control);
                 }
             }
+            base.Clear();
             if (Owner != null)
             {
                 Owner.SelectedIndex = -1;
             }
-            Owner.Parent.Invalidate();
+            if (Owner != null && Owner.Parent != null)
+                Owner.Parent.Invalidate();
         }
         /// <summary>
         /// 

@@ -24,6 +24,9 @@ namespace Framework.UIComponent
         {
             this.Size = new System.Drawing.Size(202, 122);
             InitializeComponent();
+            // The title is measured first, so the menu starts as wide as the title needs and a
+            // shorter button never narrows it.
+            titleLabel.TextChanged += new EventHandler(titleLabel_TextChanged);
             titleLabel.Text = "2222222222222222222222222222222222222222";
             // Button raises TextChanged only after it has resized to its new text, so these
             // handlers read the widened bounds.
@@ -152,7 +155,7 @@ namespace Framework.UIComponent
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "MenuTYPE1";
+            this.Name = "MenuTYPE2";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.ResumeLayout(false);

@@ -16,6 +16,9 @@ namespace Framework.UIComponent
         {
             this.Size = new System.Drawing.Size(202, 88);
             InitializeComponent();
+            // The title is measured first, so the menu starts as wide as the title needs and a
+            // shorter button never narrows it.
+            titleLabel.TextChanged += new EventHandler(titleLabel_TextChanged);
             titleLabel.Text = "111111111";
             button.TextChanged += new EventHandler(button_TextChanged);
         }
@@ -125,7 +128,7 @@ namespace Framework.UIComponent
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "MenuTYPE2";
+            this.Name = "MenuTYPE3";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.ResumeLayout(false);

@@ -75,8 +75,13 @@ namespace Framework.UIComponent
             // index, removing by instance, and clearing. After this handler runs, the list is
             // empty.
             titleLabel.Text = "111111111111111111111111111111111111111111111111222222222222222222222";
-            TransparentLabel t1 = (TransparentLabel)listbox.Items[1];
-            t1.Text = "11111111111111111111111111";
+            // The edit needs a second item, which a click after the list was cleared no longer
+            // finds.
+            if (listbox.Items.Count > 1)
+            {
+                TransparentLabel t1 = (TransparentLabel)listbox.Items[1];
+                t1.Text = "11111111111111111111111111";
+            }
 
             TransparentLabel tl = new TransparentLabel("More more...");
             listbox.Items.Add(tl);

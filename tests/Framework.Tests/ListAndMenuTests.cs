@@ -211,11 +211,28 @@ namespace Framework.Tests
                 stacked(new[] { "Third", "Second" });
                 TransparentLabel third = (TransparentLabel)list.Items[0];
                 list.Items.RemoveAt(0);
+                Assert.Equal("Second", list.SelectedItem.Text);
                 stacked(new[] { "Second" });
                 Assert.Equal(new[] { "Second" }, form.Controls.OfType<TransparentLabel>().Select(l => l.Text));
+                // The selection moves with its item.
+                list.Items.Insert(0, "Fourth");
+                Assert.Equal("Second", list.SelectedItem.Text);
+                // Clear takes the list's labels off the parent and leaves the form's own.
+                TransparentLabel own = new TransparentLabel("Own");
+                form.Controls.Add(own);
+                list.Items.Clear();
+                Assert.Equal(new[] { own }, form.Controls.OfType<TransparentLabel>());
                 first.Dispose();
                 third.Dispose();
             }
+
+            // Items given before the parent are kept.
+            ListBoxEx loose = new ListBoxEx();
+            loose.Items.Add("Loose");
+            loose.Items.RemoveAt(0);
+            loose.Items.Add("Loose");
+            Assert.Equal(1, loose.Items.Count);
+            loose.Items.Clear();
         }
     }
 }

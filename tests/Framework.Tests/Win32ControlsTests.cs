@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -124,6 +125,17 @@ namespace Framework.Tests
             {
                 using (menu)
                 {
+                    // A shorter button text leaves the menu as wide as its title.
+                    int width = menu.Width;
+                    foreach (Framework.UIComponent.Button button in menu.Controls.OfType<Framework.UIComponent.Button>()) button.Text = "B";
+                    Assert.Equal(width, menu.Width);
+                    // MenuTYPE4's title edits its list when clicked, also once the list is empty.
+                    if (menu is MenuTYPE4)
+                    {
+                        Framework.UIComponent.Label title = menu.Controls.OfType<Framework.UIComponent.Label>().First();
+                        Ui.Call(title, "OnClick", EventArgs.Empty);
+                        Ui.Call(title, "OnClick", EventArgs.Empty);
+                    }
                     menu.AppName = "Application";
                     menu.ShowMenu(1, BaseMenu.InsideLayout.Normal);
                     Ui.Pump();
