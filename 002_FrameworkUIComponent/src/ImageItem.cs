@@ -156,8 +156,7 @@ namespace Framework.UIComponent
 
             public override String ToString()
             {
-                // A null Text assigned through the setter throws here.
-                if (this._text.Length == 0)
+                if (String.IsNullOrEmpty(this._text))
                 {
                     return this.GetType().Name;
                 }

@@ -64,6 +64,7 @@ namespace Framework.UIComponent
         internal class ListViewHeader : NativeWindow
         {
             private ListView parent;
+            private IntPtr headerFont = IntPtr.Zero;
             /// <summary>
             /// Must only be constructed once the list view has a window handle, because
             /// LVM_GETHEADER is sent to parent.Handle; OnHandleCreated is where this happens.
@@ -152,10 +153,13 @@ namespace Framework.UIComponent
                     case WIN32.WM_SETFONT:
                         // The header font is forced to Segoe UI 9pt regardless of the font the
                         // list view passes in; the handle from ToHfont replaces WParam before the
-                        // default handler runs.
+                        // default handler runs. The header keeps using it, so the handle it
+                        // replaces is deleted only after the header has taken the new one.
                         using (Font font = new System.Drawing.Font("Segoe UI", 9, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point)) {
-                            m.WParam = font.ToHfont();
+                            IntPtr oldFont = headerFont;
+                            m.WParam = headerFont = font.ToHfont();
                             base.WndProc(ref m);
+                            if (oldFont != IntPtr.Zero) WIN32.DeleteObject(oldFont);
                         }
                         break;
                     default:
@@ -402,11 +406,11 @@ namespace Framework.UIComponent
                         {
                             if (row.RowType == ListViewItemRect.Row.Odd)
                             {
-                                g.FillRectangle(new SolidBrush(customBackgroundColor2), row.Rect);
+                                using (SolidBrush rowBrush = new SolidBrush(customBackgroundColor2)) g.FillRectangle(rowBrush, row.Rect);
                             }
                             else if (row.RowType == ListViewItemRect.Row.Even)
                             {
-                                g.FillRectangle(new SolidBrush(customBackgroundColor1), row.Rect);
+                                using (SolidBrush rowBrush = new SolidBrush(customBackgroundColor1)) g.FillRectangle(rowBrush, row.Rect);
                             }
                         }
                     }
@@ -434,16 +438,16 @@ namespace Framework.UIComponent
                         {
                             foreach (ListViewItemRect row in rowTypes)
                             {
-                                g.FillRectangle(new SolidBrush(row.RowType == ListViewItemRect.Row.Odd ? customBackgroundColor1 : customBackgroundColor2),
-                                    row.Rect);
+                                using (SolidBrush rowBrush = new SolidBrush(row.RowType == ListViewItemRect.Row.Odd ? customBackgroundColor1 : customBackgroundColor2))
+                                    g.FillRectangle(rowBrush, row.Rect);
                             }
                         }
                         else
                         {
                             foreach (ListViewItemRect row in rowTypes)
                             {
-                                g.FillRectangle(new SolidBrush(row.RowType == ListViewItemRect.Row.Odd ? customBackgroundColor2 : customBackgroundColor1),
-                                    row.Rect);
+                                using (SolidBrush rowBrush = new SolidBrush(row.RowType == ListViewItemRect.Row.Odd ? customBackgroundColor2 : customBackgroundColor1))
+                                    g.FillRectangle(rowBrush, row.Rect);
                             }
                         }
                     }
@@ -551,8 +555,9 @@ namespace Framework.UIComponent
                 offsetX = 6;
                 subItem = item.SubItems[i];
 
-                // Assumes one column per subitem when columns exist; more subitems than columns
-                // would index past the collection.
+                // One column per subitem when columns exist; subitems past the last column have
+                // no cell and are not drawn.
+                if (Columns.Count > 0 && i >= Columns.Count) break;
                 column = Columns.Count > 0 ? Columns[i] : null;
 
                 // Get the column width; if not Details mode, get the width of the whole display area
@@ -791,9 +796,12 @@ namespace Framework.UIComponent
                     lastRect.Right, rectColHeader.Height);
             }
 
-            // Brush and pen go back to the allocator they came from.
+            // Brush and pen go back to the allocator they came from; the font and format were
+            // made for this column.
             AllocatorSingleton.ReturnSolidBrush(backgroundBrush);
             AllocatorSingleton.ReturnPen(pen);
+            fnt.Dispose();
+            sf.Dispose();
         }
 
         /// <summary>

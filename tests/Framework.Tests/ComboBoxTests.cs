@@ -103,6 +103,8 @@ namespace Framework.Tests
             combo.Items.RemoveAt(3);
             Assert.Equal(-1, combo.SelectedIndex);
             Assert.Null(combo.SelectedItem);
+            // An item without text shows its class name.
+            Assert.Equal("ImageItem", new ImageItem((string)null).ToString());
         }
     }
 }

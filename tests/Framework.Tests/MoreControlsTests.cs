@@ -82,6 +82,9 @@ namespace Framework.Tests
             {
                 Assert.True(Ui.Has(shown, Color.Red));
                 Assert.True(Ui.Has(shown, Color.Lime));
+                // The icons at x 2 and 21, the text 5 pixels past them, from x 42.
+                int textLeft = Enumerable.Range(37, 60).First(x => Enumerable.Range(0, list.ItemHeight).Any(y => shown.GetPixel(x, y).ToArgb() != shown.GetPixel(140, y).ToArgb()));
+                Assert.InRange(textLeft, 42, 46);
             }
         }
 

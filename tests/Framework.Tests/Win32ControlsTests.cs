@@ -61,7 +61,8 @@ namespace Framework.Tests
             list.Columns.Add("Name", 100);
             list.Columns.Add("Value", 100);
             list.Items.Add(new System.Windows.Forms.ListViewItem(new[] { "a", "1" }));
-            list.Items.Add(new System.Windows.Forms.ListViewItem(new[] { "b", "2" }));
+            // A sub-item past the last column is not drawn.
+            list.Items.Add(new System.Windows.Forms.ListViewItem(new[] { "b", "2", "extra" }));
             using (Ui.Show(list))
             {
                 // Sizing repaints the skinned border through the window DC.

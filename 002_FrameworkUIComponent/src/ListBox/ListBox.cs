@@ -266,10 +266,11 @@ namespace Framework.UIComponent.ListBox
             imageRect.X += imageSize.Width;
           }
 
-          // Text starts 5 pixels past the last icon drawn; with no icons imageRect.Right is
-          // Bounds.X + 18, so text still sits at Bounds.X + 23. NoIndent draws text over the full
-          // bounds, across any icons.
-          stringRect = item.NoIndent ? e.Bounds : new Rectangle(imageRect.Right + 5, e.Bounds.Y, e.Bounds.Right - imageRect.Right - 5, e.Bounds.Height);
+          // Text starts 5 pixels past the last icon drawn, where imageRect.X now stands; with no
+          // icon or one, that is past the first slot, Bounds.X + 18, so text sits at Bounds.X +
+          // 23. NoIndent draws text over the full bounds, across any icons.
+          int textLeft = Math.Max(imageRect.X, e.Bounds.X + 2 + imageSize.Width) + 5;
+          stringRect = item.NoIndent ? e.Bounds : new Rectangle(textLeft, e.Bounds.Y, e.Bounds.Right - textLeft, e.Bounds.Height);
         }
         else
         {
