@@ -192,7 +192,7 @@ namespace Framework.UIComponent
 
                 // The control is painted straight away through a new Graphics instead of waiting
                 // for an invalidate.
-                OnPaint(new PaintEventArgs(CreateGraphics(), ClientRectangle));
+                using (Graphics pg = CreateGraphics()) OnPaint(new PaintEventArgs(pg, ClientRectangle));
             }
         }
 
@@ -222,10 +222,12 @@ namespace Framework.UIComponent
         /// </summary>
         protected SizeF measureString(string t)
         {
-            Graphics g = this.CreateGraphics();
-            StringFormat sf = new StringFormat();
-            sf.FormatFlags = StringFormatFlags.MeasureTrailingSpaces;
-            return g.MeasureString(t, this.Font, 500, sf);
+            using (Graphics g = this.CreateGraphics())
+            using (StringFormat sf = new StringFormat())
+            {
+                sf.FormatFlags = StringFormatFlags.MeasureTrailingSpaces;
+                return g.MeasureString(t, this.Font, 500, sf);
+            }
         }
 
         /// <summary>
@@ -1090,10 +1092,11 @@ namespace Framework.UIComponent
                 old = pressedIndex;
                 pressedIndex = -1;
                 drawTab(g, old);
+                g.Dispose();
                 hasConstrainToRepaint = true;
                 if (hasConstrainToRepaint)
                 {
-                    OnPaint(new PaintEventArgs(CreateGraphics(), ClientRectangle));
+                    using (Graphics pg = CreateGraphics()) OnPaint(new PaintEventArgs(pg, ClientRectangle));
                 }
             }
         }
@@ -1135,6 +1138,7 @@ namespace Framework.UIComponent
                 hoveredIndex = indexFound;
                 drawTab(g, old);
                 drawTab(g, hoveredIndex);
+                g.Dispose();
             }
         }
 
@@ -1151,6 +1155,7 @@ namespace Framework.UIComponent
                 // This draws the hovered tab again and not the newly pressed one. The two are the
                 // same tab when the press lands on the tab under the mouse.
                 drawTab(g, hoveredIndex);
+                g.Dispose();
             }
         }
 
@@ -1173,7 +1178,8 @@ namespace Framework.UIComponent
         {
             if (hoveredIndex != -1)
             {
-                if (SelectedIndex != hoveredIndex)
+                // A tab drawn disabled is not selected by a click.
+                if (SelectedIndex != hoveredIndex && TabPages[hoveredIndex].isTabEnabled)
                 {
                     SelectedIndex = hoveredIndex;
                     hoveredIndex = -1;
@@ -1184,6 +1190,7 @@ namespace Framework.UIComponent
                     int old = hoveredIndex;
                     hoveredIndex = -1;
                     drawTab(g, old);
+                    g.Dispose();
                 }
                 Focus();
             }
@@ -1227,12 +1234,12 @@ namespace Framework.UIComponent
 
         protected override void OnGotFocus(EventArgs e)
         {
-            this.drawTab(CreateGraphics(), SelectedIndex);
+            using (Graphics g = CreateGraphics()) this.drawTab(g, SelectedIndex);
         }
 
         protected override void OnLostFocus(EventArgs e)
         {
-            this.drawTab(CreateGraphics(), SelectedIndex);
+            using (Graphics g = CreateGraphics()) this.drawTab(g, SelectedIndex);
         }
         #endregion
 

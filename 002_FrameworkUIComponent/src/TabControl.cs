@@ -539,7 +539,7 @@ namespace Framework.UIComponent
                     // after it and before the paint.
                     updatePrevNext();
                     // This paints at once through a new Graphics, not through invalidation.
-                    OnPaint(new PaintEventArgs(this.CreateGraphics(), this.ClientRectangle));
+                    using (Graphics g = this.CreateGraphics()) OnPaint(new PaintEventArgs(g, this.ClientRectangle));
                 }
             }
         }
@@ -1031,7 +1031,7 @@ namespace Framework.UIComponent
                 offScreenBmp = new Bitmap(Width, Height);
             }
             Graphics thisGraphics = Graphics.FromImage(offScreenBmp); ;
-            e.Graphics.FillRectangle(new SolidBrush(this.BackColor), 0, 0, this.Width, minHeightOfTab);
+            using (SolidBrush back = new SolidBrush(this.BackColor)) e.Graphics.FillRectangle(back, 0, 0, this.Width, minHeightOfTab);
             drawPrevNextControl(thisGraphics);
             // Only the tabs of the current page are drawn: from the first index of that page,
             // through page[pageIndex] tabs.
@@ -1070,8 +1070,8 @@ namespace Framework.UIComponent
             {
                 try 
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(this.BackColor),
-                        tabs[tabIndex - 1].X + tabs[tabIndex - 1].Width, 0, sp, minHeightOfTab);
+                    using (SolidBrush back = new SolidBrush(this.BackColor))
+                        e.Graphics.FillRectangle(back, tabs[tabIndex - 1].X + tabs[tabIndex - 1].Width, 0, sp, minHeightOfTab);
                 }
                 catch { return; }
             }
@@ -1138,6 +1138,7 @@ namespace Framework.UIComponent
                 temp = pressedIndex;
                 pressedIndex = -1; //此行不可置換
                 drawTab(thisGraphic, temp);
+                thisGraphic.Dispose();
             }
 
             // Only buttons that are hover or pressed are reset to Normal. Disabled buttons are
@@ -1162,7 +1163,7 @@ namespace Framework.UIComponent
 
             if (shouldUpdatePN)
             {
-                drawPrevNextControl(this.CreateGraphics());
+                using (Graphics g = this.CreateGraphics()) drawPrevNextControl(g);
             }
         }
 
@@ -1237,6 +1238,7 @@ namespace Framework.UIComponent
 
                 drawTab(thisGraphic, temp);
                 drawTab(thisGraphic, hoveredIndex);
+                thisGraphic.Dispose();
             }
             else
             {
@@ -1288,7 +1290,7 @@ namespace Framework.UIComponent
 
                 if (shouldUpate)
                 {
-                    drawPrevNextControl(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) drawPrevNextControl(g);
                 }
             }
         }
@@ -1312,6 +1314,7 @@ namespace Framework.UIComponent
                 // This redraws the tab under the pointer, which OnMouseMove has already set as
                 // hoveredIndex, so the press shows on that tab.
                 drawTab(thisGraphic, hoveredIndex);
+                thisGraphic.Dispose();
             }
             else
             {
@@ -1361,7 +1364,7 @@ namespace Framework.UIComponent
 
                 if (shouldUpate)
                 {
-                    drawPrevNextControl(this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics()) drawPrevNextControl(g);
                 }
             }
         }
@@ -1396,7 +1399,8 @@ namespace Framework.UIComponent
             // over the paging buttons.
             if (hoveredIndex != -1)
             {
-                if (SelectedIndex != hoveredIndex)
+                // A tab drawn disabled is not selected by a click.
+                if (SelectedIndex != hoveredIndex && TabPages[hoveredIndex].isTabEnabled)
                 {
                     SelectedIndex = hoveredIndex;
                     // This is cleared after the setter has run, so the hover state stays out of
@@ -1409,6 +1413,7 @@ namespace Framework.UIComponent
                     int temp = hoveredIndex;
                     hoveredIndex = -1;
                     drawTab(thisGraphic, temp);
+                    thisGraphic.Dispose();
                 }
                 this.Focus();
             }

@@ -25,8 +25,9 @@ namespace Framework.UIComponent
         public Image TabImage { get; set; }
 
         /// <summary>
-        /// Whether the tab is drawn enabled; when false it is drawn disabled, but can still be
-        /// selected. Separate from Enabled, which the tab control sets.
+        /// Whether the tab is drawn enabled; when false it is drawn disabled and a click does not
+        /// select it, though code and the arrow keys still can. Separate from Enabled, which the
+        /// tab control sets.
         /// </summary>
         public bool isTabEnabled = true;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Framework.UIComponent;
 using Xunit;
@@ -43,6 +44,10 @@ namespace Framework.Tests
 
                 tab.WidthOfTab = 130;
                 Assert.Equal(1, tab.TestTab(new Point(135, 10)));
+                // A click leaves the disabled third tab (x 260..389) unselected.
+                Ui.Call(tab, "OnMouseMove", At(300, 10));
+                Ui.Call(tab, "OnClick", EventArgs.Empty);
+                Assert.Equal(1, tab.SelectedIndex);
 
                 tab.Focus();
                 Ui.Pump();
@@ -81,6 +86,14 @@ namespace Framework.Tests
                 Assert.Equal(0, tab.SelectedIndex);
                 Assert.Equal(new[] { 0, firstOfNext, 0 }, changes);
                 Ui.Paint(tab).Dispose();
+
+                // A click leaves a disabled tab unselected.
+                ((TabPage)tab.TabPages[1]).isTabEnabled = false;
+                tab.Width = 700;
+                int second = Enumerable.Range(0, 600).First(x => tab.TestTab(new Point(x, 10)) == 1);
+                Ui.Call(tab, "OnMouseMove", At(second, 10));
+                Ui.Call(tab, "OnClick", EventArgs.Empty);
+                Assert.Equal(0, tab.SelectedIndex);
             }
         }
     }
