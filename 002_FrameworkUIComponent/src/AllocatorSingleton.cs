@@ -151,7 +151,12 @@ namespace Framework.UIComponent
                     {
                         if (textureBrushCache[i] != null)
                         {
-                            if (ImageComparison(textureBrushCache[i].Image, image))
+                            // Each read of a brush's Image gives a new copy, which goes once
+                            // compared.
+                            Image cachedImage = textureBrushCache[i].Image;
+                            bool sameImage = ImageComparison(cachedImage, image);
+                            cachedImage.Dispose();
+                            if (sameImage)
                             {
                                 textureBrush = textureBrushCache[i];
                                 textureBrushCache.RemoveAt(i);
@@ -190,6 +195,7 @@ namespace Framework.UIComponent
                 System.Security.Cryptography.SHA256Managed sha = new System.Security.Cryptography.SHA256Managed();
                 byte[] img1Hash = sha.ComputeHash(img1Bytes);
                 byte[] img2Hash = sha.ComputeHash(img2Bytes);
+                sha.Dispose();
 
                 // Both hashes are SHA-256, so the loop always compares all 32 bytes.
                 for (int i = 0; i < img1Hash.Length && i < img2Hash.Length; i++)

@@ -155,54 +155,56 @@ namespace Framework.UIComponent
             base.OnPaint(pe);
             Color outlineColor = Color.FromArgb(182, 226, 226, 226);
 
+            Pen outlinePen = new Pen(outlineColor);
             if (dockEdge == 1u)
             {
                 // The side next to the anchor is left without an outline, so the menu looks
                 // attached to its anchor.
-                pe.Graphics.DrawLine(new Pen(outlineColor), 0, 0, 0, Height - 1);//左-垂線
-                pe.Graphics.DrawLine(new Pen(outlineColor), 0, Height - 1, Width - 1, Height - 1);//下--水平
-                pe.Graphics.DrawLine(new Pen(outlineColor), Width - 1, Height - 1, Width - 1, 0);//右-垂線
+                pe.Graphics.DrawLine(outlinePen, 0, 0, 0, Height - 1);//左-垂線
+                pe.Graphics.DrawLine(outlinePen, 0, Height - 1, Width - 1, Height - 1);//下--水平
+                pe.Graphics.DrawLine(outlinePen, Width - 1, Height - 1, Width - 1, 0);//右-垂線
             }
             else
             {
-                pe.Graphics.DrawLine(new Pen(outlineColor), 0, 0, 0, Height - 1);//左-垂線
-                pe.Graphics.DrawLine(new Pen(outlineColor), 0, 0, Width - 1, 0);//上--水平
-                pe.Graphics.DrawLine(new Pen(outlineColor), Width - 1, Height - 1, Width - 1, 0);//右-垂線
+                pe.Graphics.DrawLine(outlinePen, 0, 0, 0, Height - 1);//左-垂線
+                pe.Graphics.DrawLine(outlinePen, 0, 0, Width - 1, 0);//上--水平
+                pe.Graphics.DrawLine(outlinePen, Width - 1, Height - 1, Width - 1, 0);//右-垂線
             }
+            outlinePen.Dispose();
 
             if (drawInnerBG)
             {
                 // The inner panel width follows the form, leaving an 8 px gutter on each side. For
                 // a 229 px form the panel is 213 px wide.
                 innerBorderRect.Width = Width - 16;
-                pe.Graphics.FillRectangle(new SolidBrush(menuInnerBackColor), innerBorderRect);
+                using (SolidBrush innerBrush = new SolidBrush(menuInnerBackColor)) pe.Graphics.FillRectangle(innerBrush, innerBorderRect);
             }
             Rectangle rect = new Rectangle(1, 1, Width - 2, 30);
-            pe.Graphics.FillRectangle(new SolidBrush(Color.Black), rect);
+            pe.Graphics.FillRectangle(Brushes.Black, rect);
             if (appName != null)
             {
                 // The fixed +2.5 and y=7 place the name inside the 30 px black strip.
-                pe.Graphics.DrawString(appName, Font, new SolidBrush(Color.White), new PointF(appNamePos + 2.5f, 7f));
+                pe.Graphics.DrawString(appName, Font, Brushes.White, new PointF(appNamePos + 2.5f, 7f));
             }
         }
 
         protected SizeF measureString(string t)
         {
-            Graphics g = CreateGraphics();
-            StringFormat strFormat = new StringFormat();
-            strFormat.FormatFlags = StringFormatFlags.MeasureTrailingSpaces;
-            // MeasureTrailingSpaces counts trailing blanks when centring the name. The width limit
-            // is 500 px.
-            return g.MeasureString(t, Font, 500, strFormat);
+            using (Graphics g = CreateGraphics())
+            using (StringFormat strFormat = new StringFormat())
+            {
+                strFormat.FormatFlags = StringFormatFlags.MeasureTrailingSpaces;
+                // MeasureTrailingSpaces counts trailing blanks when centring the name. The width
+                // limit is 500 px.
+                return g.MeasureString(t, Font, 500, strFormat);
+            }
         }
 
         public virtual void ShowMenu(uint edge, InsideLayout insideLayout)
         {
             dockEdge = edge;
-            // drawInnerBG is only ever cleared here, never set back. After one call with None,
-            // later Normal or Extended calls still skip the panel.
-            if (insideLayout == InsideLayout.None)
-                drawInnerBG = false;
+            // Only None leaves the inner panel out.
+            drawInnerBG = insideLayout != InsideLayout.None;
 
             // Extended makes the panel 242 px tall instead of 132 px. Both start at y=60, below
             // the title strip.

@@ -608,6 +608,7 @@ namespace Framework.UIComponent
 
             CalculateComboBoxRect();
             Invalidate();
+            base.OnSizeChanged(e);
         }
 
         /// <summary>

@@ -45,7 +45,8 @@ namespace Framework.UIComponent
             {
                 if (model == SkinEnum.None)
                 {
-                    RegistryKey rgkCustomize = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Alririo\Empowering Technology 3.0\Framework", false);
+                    // The key is closed once it has been read.
+                    using (RegistryKey rgkCustomize = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Alririo\Empowering Technology 3.0\Framework", false))
                     if (rgkCustomize != null)
                     {
                         // The registry value "AppearanceChange" overrides machine detection: "1"

@@ -346,15 +346,18 @@ namespace Framework.UIComponent
 				// Width and Height are reduced by 1 because DrawRectangle covers one pixel more
 				// than the size given. The outer black line sits on the edge, and the
 				// skin-coloured line is inset one pixel inside it.
-				g.DrawRectangle(new System.Drawing.Pen(System.Drawing.Color.FromArgb(0, 0, 0)), rectP.X, rectP.Y, rectP.Width - 1.0f, rectP.Height - 1.0f);
+				using (Pen outerPen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(0, 0, 0)))
+					g.DrawRectangle(outerPen, rectP.X, rectP.Y, rectP.Width - 1.0f, rectP.Height - 1.0f);
 
 				if (Common.SkinStyle == Common.SkinEnum.Consumer)
 				{
-					g.DrawRectangle(new System.Drawing.Pen(System.Drawing.Color.FromArgb(80, 147, 31)), rectP.X + 1.0f, rectP.Y + 1.0f, rectP.Width - 3.0f, rectP.Height - 3.0f);
+					using (Pen innerPen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(80, 147, 31)))
+						g.DrawRectangle(innerPen, rectP.X + 1.0f, rectP.Y + 1.0f, rectP.Width - 3.0f, rectP.Height - 3.0f);
 				}
 				else
 				{
-					g.DrawRectangle(new System.Drawing.Pen(System.Drawing.Color.FromArgb(15, 122, 153)), rectP.X + 1.0f, rectP.Y + 1.0f, rectP.Width - 3.0f, rectP.Height - 3.0f);
+					using (Pen innerPen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(15, 122, 153)))
+						g.DrawRectangle(innerPen, rectP.X + 1.0f, rectP.Y + 1.0f, rectP.Width - 3.0f, rectP.Height - 3.0f);
 				}
 			}
 
@@ -518,6 +521,7 @@ namespace Framework.UIComponent
 				e.TextFont = new Font("Segoe UI", 9, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
 
 				base.OnRenderItemText(e);
+				e.TextFont.Dispose();
 			}
 			#endregion
 
@@ -532,8 +536,8 @@ namespace Framework.UIComponent
 				{
 					// A black line over a white line one pixel lower gives an etched separator,
 					// running from x 6 to 15 pixels short of the strip's width.
-					e.Graphics.DrawLine(new Pen(Color.Black), 6, e.Item.Height / 2, e.ToolStrip.Width - 15, e.Item.Height / 2);
-					e.Graphics.DrawLine(new Pen(Color.White), 6, e.Item.Height / 2 + 1, e.ToolStrip.Width - 15, e.Item.Height / 2 + 1);
+					e.Graphics.DrawLine(Pens.Black, 6, e.Item.Height / 2, e.ToolStrip.Width - 15, e.Item.Height / 2);
+					e.Graphics.DrawLine(Pens.White, 6, e.Item.Height / 2 + 1, e.ToolStrip.Width - 15, e.Item.Height / 2 + 1);
 				}
 				catch (ExternalException)
 				{

@@ -129,8 +129,10 @@ namespace Framework.UIComponent
 				//WM_ENDSESSION
 				case 0x16:
 					m.Result = new IntPtr(0);
-					// On WM_ENDSESSION the dialog closes itself before default processing runs.
-					this.Close();
+					// When WM_ENDSESSION says the session ends, the dialog closes itself before
+					// default processing runs; a cancelled shutdown leaves it open.
+					if (m.WParam != IntPtr.Zero)
+						this.Close();
 					break;
 
 			}

@@ -506,6 +506,7 @@ namespace Framework.UIComponent
                 SolidBrush brush = new SolidBrush( Common.SkinStyle == Common.SkinEnum.Consumer ? Common.consumerEnabledTextColor : Common.commercialEnabledTextColor);
                 pea.Graphics.DrawString(m_strMessage, this.Font, brush, rect,fmt);
                 brush.Dispose();
+                fmt.Dispose();
                 pea.Graphics.TextRenderingHint = hint;
             }
         }

@@ -210,7 +210,8 @@ namespace Framework.UIComponent
 			// The flag covers only one text change and is reset every time.
 			doNotMoveMark = false;
 
-			if (this.TextLength == this.MaxLength)
+			// Only a field being typed in hands the focus on; text set in code leaves it.
+			if (this.TextLength == this.MaxLength && this.Focused)
 			{
                 // user has reached limit
 				if (this.focusChangedHandler != null)

@@ -22,10 +22,8 @@ namespace Framework.UIComponent
         {
             get
             {
-                // The getter ignores any value given to the setter. Every read resets the base
-                // colour to the enabled text colour of the current skin, so a colour set by a
-                // caller only lasts until the next read.
-                base.ForeColor = Common.SkinStyle == Common.SkinEnum.Consumer ? Common.consumerEnabledTextColor : Common.commercialEnabledTextColor;
+                // The enabled text colour of the current skin, set by the constructor, until a
+                // caller sets another.
                 return base.ForeColor;
             }
             set
@@ -36,6 +34,7 @@ namespace Framework.UIComponent
 		public TextBox()
 		{
 			currentState = Common.ControlStateEnum.NORMAL;
+            base.ForeColor = Common.SkinStyle == Common.SkinEnum.Consumer ? Common.consumerEnabledTextColor : Common.commercialEnabledTextColor;
             Size = new System.Drawing.Size(105, 20);
 			AutoSize = true;
 			Font = new Font("Segoe UI", 9F);
@@ -150,7 +149,7 @@ namespace Framework.UIComponent
 			IntPtr hDC = WIN32.GetWindowDC(Handle);
 			IntPtr srcDC = WIN32.CreateCompatibleDC(hDC);
 			IntPtr bitmap = WIN32.CreateCompatibleBitmap(hDC, Width, Height);
-			WIN32.SelectObject(srcDC, bitmap);
+			IntPtr oldBitmap = WIN32.SelectObject(srcDC, bitmap);
 			// 0x00CC0020 is the SRCCOPY raster operation. This first copy seeds the memory bitmap
 			// with what is already on screen, so the border is drawn over the existing pixels and
 			// not over a blank image.
@@ -181,8 +180,9 @@ namespace Framework.UIComponent
 			g.Dispose();
 			//内存中位图，输出
 			WIN32.BitBlt(hDC, 0, 0, Width, Height, srcDC, 0, 0, 0x00CC0020);
-			// GDI objects are freed in the reverse order of their creation, and the window DC goes
-			// back to the system last.
+			// GDI objects are freed in the reverse order of their creation, the bitmap once the DC
+			// holds its first one again, and the window DC goes back to the system last.
+			WIN32.SelectObject(srcDC, oldBitmap);
 			WIN32.DeleteObject(bitmap);
 			WIN32.DeleteDC(srcDC);
 			WIN32.ReleaseDC(Handle, hDC);
@@ -250,6 +250,10 @@ namespace Framework.UIComponent
 		{
 			base.OnLostFocus(e);
 			WIN32.HideCaret(Handle);
+			// The caret made on focus gain goes with the focus, and its bitmap after it.
+			WIN32.DestroyCaret();
+			WIN32.DeleteObject(bHCaret);
+			bHCaret = IntPtr.Zero;
 			drawNonClientArea();
 		}
 
@@ -261,9 +265,9 @@ namespace Framework.UIComponent
 
 		protected override void OnGotFocus(EventArgs e)
 		{
-			// A new HBITMAP is made from the shared caret image on every focus gain. The caret has
-			// to be recreated after each focus change because the system caret belongs to only one
-			// window at a time.
+			// A new HBITMAP is made from the shared caret image on every focus gain, and deleted
+			// when the focus goes. The caret has to be recreated after each focus change because
+			// the system caret belongs to only one window at a time.
 			bHCaret = Caret.GetHbitmap();
 			WIN32.CreateCaret(Handle, bHCaret, 16, 16);
 			WIN32.ShowCaret(Handle);

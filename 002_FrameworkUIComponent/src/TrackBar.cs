@@ -136,6 +136,7 @@ namespace Framework.UIComponent {
 			SetPosMaxMin();
 			SetBallBoundary();
 			Refresh(); 
+			base.OnSizeChanged(e);
 		}
 		protected override void OnPaint(PaintEventArgs pe) {
 			// Image priority is disabled, then pressed, then hover, then normal.
@@ -256,6 +257,7 @@ namespace Framework.UIComponent {
 					map.TranslateTransform(LineRect.X, LineRect.Y);
 
 					g.FillRectangle(map, LineRect);
+					map.Dispose();
 					for(int i = 0; i < Maximum - Minimum + 1; i++) {
 						g.DrawImage(trackBarLine, (int)(5 + lineWidth * i), 22);
 					}
@@ -277,6 +279,7 @@ namespace Framework.UIComponent {
 					map.TranslateTransform(LineRect.X, LineRect.Y);
 
 					g.FillRectangle(map, LineRect);
+					map.Dispose();
 					for(int i = 0; i < Maximum - Minimum + 1; i++) {
 						g.DrawImage(trackBarLine_D, (int)(5 + lineWidth * i), 22);
 					}
@@ -407,9 +410,12 @@ namespace Framework.UIComponent {
 		public int Maximum {
 			get { return _max; }
 			set {		
-				// A maximum below the current minimum is ignored silently.
-				if(value >= _min)
+				// A maximum below the current minimum is ignored silently. A maximum below Value
+				// brings Value down to it.
+				if(value >= _min) {
 					_max = value;
+					if(_value > _max) Value = _max;
+				}
 			}
 		}
 		[Category("Behavior"), Description("The minimum value of for the position of the slider on the TrackBar.")]

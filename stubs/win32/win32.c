@@ -258,6 +258,7 @@ intptr_t SendMessage(void *hwnd, int msg, intptr_t wparam, intptr_t lparam)
 BOOL CreateCaret(void *hwnd, void *bitmap, int w, int h) { (void)hwnd; (void)bitmap; (void)w; (void)h; return 1; }
 BOOL ShowCaret(void *hwnd) { (void)hwnd; return 1; }
 BOOL HideCaret(void *hwnd) { (void)hwnd; return 1; }
+BOOL DestroyCaret(void) { return 1; }
 
 /* ---------------------------------------------------------------- device contexts (user32, gdi32) */
 
@@ -765,6 +766,8 @@ DWORD RegQueryValueA(void *key, const char *subkey, char *value, DWORD *size)
     *size = need;
     return 0;
 }
+
+DWORD RegCloseKey(void *key) { return key == CLASS_KEY ? 0 : 6; /* ERROR_INVALID_HANDLE */ }
 
 /* Every present device is started and has no problem. */
 DWORD CM_Get_DevNode_Status(DWORD *status, DWORD *problem, DWORD devinst, DWORD flags)

@@ -154,6 +154,10 @@ namespace Framework.Tests
                 bar.Key(Keys.Down);
                 Assert.Equal(4, bar.Value);
                 Assert.Equal(4, changes);
+
+                // A maximum below Value brings Value down to it.
+                bar.Maximum = 3;
+                Assert.Equal(3, bar.Value);
             }
         }
 

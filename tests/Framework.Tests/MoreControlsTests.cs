@@ -90,9 +90,9 @@ namespace Framework.Tests
 
         private class TestDialog : Dialog
         {
-            public void Send(int msg)
+            public void Send(int msg, int wparam)
             {
-                Message m = Message.Create(Handle, msg, IntPtr.Zero, IntPtr.Zero);
+                Message m = Message.Create(Handle, msg, new IntPtr(wparam), IntPtr.Zero);
                 WndProc(ref m);
             }
         }
@@ -104,7 +104,7 @@ namespace Framework.Tests
             dialog.Show();
             Ui.Pump();
             Assert.Equal(Common.commonBackColor, dialog.BackColor);
-            dialog.Send(0x16 /* WM_ENDSESSION */);
+            dialog.Send(0x16 /* WM_ENDSESSION */, 1);
             Ui.Pump();
             Assert.True(dialog.IsDisposed);
         }

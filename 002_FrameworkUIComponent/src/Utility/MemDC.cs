@@ -18,6 +18,7 @@ namespace Framework.UIComponent.Utility
 		private IntPtr hDC;
 		private IntPtr cDC;
 		private IntPtr cBMP;
+		private IntPtr oldBMP;
 
 		private int height;
 		private int width;
@@ -40,7 +41,7 @@ namespace Framework.UIComponent.Utility
 			}
 
 			cBMP = WIN32.CreateCompatibleBitmap(hDC, width, height);
-			WIN32.SelectObject(cDC, cBMP);
+			oldBMP = WIN32.SelectObject(cDC, cBMP);
 			// Seeds the buffer with what is currently on screen, so drawing starts from the
 			// existing image.
 			WIN32.BitBlt(cDC, 0, 0, width, height, hDC, 0, 0, SRCCOPY);
@@ -59,6 +60,8 @@ namespace Framework.UIComponent.Utility
 				// drawing becomes visible only at this point.
 				WIN32.BitBlt(hDC, 0, 0, width, height, cDC, 0, 0, SRCCOPY);
 
+				// The bitmap can be deleted only once the DC holds its first one again.
+				WIN32.SelectObject(cDC, oldBMP);
 				WIN32.DeleteObject(cBMP);
 				WIN32.DeleteDC(cDC);
 				WIN32.ReleaseDC(handle, hDC);
