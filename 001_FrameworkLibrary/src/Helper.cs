@@ -71,8 +71,8 @@ namespace Framework.Library
                                                                 IntPtr.Zero,
                                                                 dwSize,
                                                                 out dwSize);
-                    // The buffer is sized from the first query. It is freed on both the match path
-                    // and the fall-through path.
+                    // The buffer is sized from the first query. It and the administrators SID are
+                    // freed on both the match path and the fall-through path.
                     IntPtr ptrTokenGroups = Marshal.AllocHGlobal((int)dwSize);
                     Struct.SID_IDENTIFIER_AUTHORITY authNT = new Struct.SID_IDENTIFIER_AUTHORITY();
                     authNT.value = new byte[6];
@@ -125,6 +125,7 @@ namespace Framework.Library
                         }
                     }
 
+                    Win32Lib.FreeSid(ptrSidAdministrators);
                     Marshal.FreeHGlobal(ptrTokenGroups);
                 }
                 return false;
@@ -862,6 +863,8 @@ namespace Framework.Library
                             , devDesc, Constant.SetupAPI.MAX_DEV_LEN, IntPtr.Zero);
                         devices.Add(new Device(devDesc.ToString()));
                     }
+                    // Each pass gets its own set; the next pass gets another, so this one goes.
+                    Win32Lib.SetupAPI.SetupDiDestroyDeviceInfoList(deviceInfoSet);
                                 
                     Boolean IsHide = false;
 
@@ -895,6 +898,7 @@ namespace Framework.Library
                         Constant.SetupAPI.MAXIMUM_ALLOWED, Constant.SetupAPI.DIOCR_INSTALLER, IntPtr.Zero, 0);
             if ((int)hKey == Constant.SetupAPI.INVALID_HANDLE_VALUE)
             {
+                Win32Lib.SetupAPI.SetupDiDestroyDeviceInfoList(deviceInfoSet);
                 return;
             }
             uint Size = Constant.SetupAPI.MAX_DEV_LEN;
@@ -911,6 +915,7 @@ namespace Framework.Library
             {
                 this.classDesc = sBuffer.ToString();
             }
+            Win32Lib.SetupAPI.RegCloseKey(hKey);
             Win32Lib.SetupAPI.SetupDiDestroyDeviceInfoList(deviceInfoSet);
         }
     }

@@ -84,6 +84,9 @@ namespace Framework.Library
 
             [DllImport("advapi32.dll")]
             public static extern uint RegQueryValueA(IntPtr hKey, int lpSubKey, StringBuilder lpValue, ref uint lpcbValue);
+
+            [DllImport("advapi32.dll")]
+            public static extern int RegCloseKey(IntPtr hKey);
         }
 
         public static class CMAPI
