@@ -749,9 +749,11 @@ namespace Framework.UIComponent
                 // inset by 2 gives left 2 and width 101. With text 60 and icon 16 the left edge is
                 // 2+50−30−1−8−1 = 12 and the width is 60+1+3+16 = 80. The icon is then drawn at x
                 // = 92−16 = 76.
-                showTextRect = new Rectangle(showTextRect.Left + (showTextRect.Width / 2) - (textSize.Width / 2) - (textImageMargin / 2) - (iconList[0].Width / 2) - 1, showTextRect.Top, textSize.Width + 1 + textImageMargin + iconList[0].Width, showTextRect.Height);
+                // The first icon sets the room kept for the icons; a null first entry keeps none.
+                int iconWidth = iconList[0] != null ? iconList[0].Width : 0;
+                showTextRect = new Rectangle(showTextRect.Left + (showTextRect.Width / 2) - (textSize.Width / 2) - (textImageMargin / 2) - (iconWidth / 2) - 1, showTextRect.Top, textSize.Width + 1 + textImageMargin + iconWidth, showTextRect.Height);
 
-                Rectangle textRect = new Rectangle(showTextRect.Left, showTextRect.Top, (showTextRect.Width - textImageMargin - iconList[0].Width) + 1, showTextRect.Height);
+                Rectangle textRect = new Rectangle(showTextRect.Left, showTextRect.Top, (showTextRect.Width - textImageMargin - iconWidth) + 1, showTextRect.Height);
 
                 if (AlririoButtonState == Common.ControlStateEnum.PRESSED)
                 {

@@ -44,6 +44,10 @@ namespace Framework.Tests
                 using (Bitmap face = Ui.Paint(button)) Assert.True(Ui.Has(face, Color.Lime) && !Ui.Has(face, Color.Red));
                 Ui.Call(button, "OnMouseDown", LeftDown);
                 using (Bitmap face = Ui.Paint(button)) Assert.True(Ui.Has(face, Color.Blue));
+
+                // A null entry draws no icon.
+                button.ButtonIcon = new Bitmap[] { null, Ui.Solid(16, 16, Color.Lime) };
+                using (Bitmap face = Ui.Paint(button)) Assert.False(Ui.Has(face, Color.Red) || Ui.Has(face, Color.Lime));
             }
         }
 
