@@ -213,7 +213,8 @@ namespace Framework.UIComponent
             {
                 textAlignmentLevel = value;
                 // ImageCount works out textStartPos for the new level: at Level0 from the images,
-                // otherwise from the level; Level1 gives (16 + 3) * 1 + 6 = 25 pixels before the text.
+                // otherwise from the level; Level1 gives (16 + 3) * 1 + 6 = 25 pixels before the
+                // text.
                 ImageCount = imageCount;
             }
         }
